@@ -1,0 +1,471 @@
+using Chromium.Remote;
+using Chromium.Remote.Event;
+using Chromium.WebBrowser;
+using Common;
+using CustomClient.AppData;
+using CustomClient.Common;
+using CustomClient.Forms;
+using CustomClient.Utils;
+using Model;
+using Model.Request;
+using Newtonsoft.Json;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace CustomClient.JavaScriptV8.Module
+{
+    public class UtilsModule : IV8EngineRegister
+    {
+        public void Register(JSObject @object)
+        {
+            JSObject val = @object.AddObject("V8Utils");
+            CallBackSocketInit(val);
+            IndexMinimized(val);
+            SetOnline(val);
+            GetOnline(val);
+            SetPlaySound(val);
+            GetPlaySound(val);
+            SubmitHelp(val);
+            OpenImg(val);
+            SaveVedio(val);
+            SaveVoiceToMp3(val);
+            OpenUrl(val);
+            GetHeart(val);
+            CheckMobileIsNew(val);
+            CheckHaveMobile(val);
+            OpenMap(val);
+            OpenMessageMerge(val);
+            OpenChatroomAdd(val);
+            GetAutio(val);
+        }
+
+        private void OpenMap(JSObject jfunc)
+        {
+            jfunc.AddFunction("OpenMap").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    new TencentMap(args.Arguments[0].StringValue, args.Arguments[1].StringValue, args.Arguments[2].StringValue, args.Arguments[3].StringValue, args.Arguments[4].StringValue).Show();
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                }
+                catch (Exception)
+                {
+                    System.Windows.Forms.MessageBox.Show("打开失败，可能是URL错误或未安装浏览器！");
+                }
+            };
+        }
+
+        private void OpenMessageMerge(JSObject jfunc)
+        {
+            jfunc.AddFunction("OpenMessageMerge").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    new MessageMerge(args.Arguments[0].StringValue).Show();
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                }
+                catch (Exception)
+                {
+                    System.Windows.Forms.MessageBox.Show("打开失败");
+                }
+            };
+        }
+
+        private void OpenChatroomAdd(JSObject jfunc)
+        {
+            jfunc.AddFunction("OpenGroupLink").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    new ChatroomAdd(args.Arguments[0].StringValue).Show();
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                }
+                catch (Exception)
+                {
+                    System.Windows.Forms.MessageBox.Show("打开失败");
+                }
+            };
+        }
+
+        private void OpenUrl(JSObject jfunc)
+        {
+            jfunc.AddFunction("OpenUrl").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    string url = args.Arguments[0].StringValue;
+                    if (!IsWebLink(url))
+                    {
+                        throw new ArgumentException("url");
+                    }
+                    Process.Start(url);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                }
+                catch (Exception)
+                {
+                    System.Windows.Forms.MessageBox.Show("打开失败，可能是URL错误或未安装浏览器！");
+                }
+            };
+        }
+
+        private static bool IsWebLink(string url)
+        {
+            Uri uri;
+            return Uri.TryCreate(url, UriKind.Absolute, out uri)
+                && (uri.Scheme == Uri.UriSchemeHttp || uri.Scheme == Uri.UriSchemeHttps);
+        }
+
+        private void SetPlaySound(JSObject jfunc)
+        {
+            jfunc.AddFunction("SetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    App.IsPalySound = args.Arguments[0].BoolValue;
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "声音播放状态:" + App.IsPalySound.ConvertToString());
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void GetPlaySound(JSObject jfunc)
+        {
+            jfunc.AddFunction("GetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsPalySound.ToString());
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void SaveVoiceToMp3(JSObject jfunc)
+        {
+            jfunc.AddFunction("SaveVoice").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context2 = args.Arguments[0].StringValue;
+                    FolderBrowserDialog folder = new FolderBrowserDialog();
+                    if (folder.ShowDialog() == DialogResult.OK)
+                    {
+                        if (context2.Contains("data:audio/mp3;base64,"))
+                        {
+                            FileHelper.SaveFileBase64(context2.Replace("data:audio/mp3;base64,", ""), folder.SelectedPath + "//" + Guid.NewGuid().ToString() + ".mp3");
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                        }
+                        else
+                        {
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                        }
+                    }
+                    else
+                    {
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                    }
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void SaveVedio(JSObject jfunc)
+        {
+            jfunc.AddFunction("SaveVedio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context2 = args.Arguments[0].StringValue;
+                    FolderBrowserDialog folder = new FolderBrowserDialog();
+                    if (folder.ShowDialog() == DialogResult.OK)
+                    {
+                        bool res = QiNiuProvider.DownloadFile(context2, folder.SelectedPath + "//" + context2.Substring(context2.LastIndexOf("/")));
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, res.ToString());
+                    }
+                    else
+                    {
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                    }
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void OpenImg(JSObject jfunc)
+        {
+            jfunc.AddFunction("OpenImg").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context2 = args.Arguments[0].StringValue;
+                    int l = context2.LastIndexOf("/");
+                    string name = context2.Substring(l + 1);
+                    string filePath = AppData.App.ImgCacheFile + name;
+                    if (!Directory.Exists(AppData.App.ImgCacheFile))
+                    {
+                        Directory.CreateDirectory(AppData.App.ImgCacheFile);
+                    }
+                    if (!File.Exists(filePath))
+                    {
+                        if (QiNiuProvider.DownloadFile(context2, filePath))
+                        {
+                            CmdUtils.OpenImg(filePath);
+                        }
+                    }
+                    else
+                    {
+                        CmdUtils.OpenImg(filePath);
+                    }
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void SubmitHelp(JSObject jfunc)
+        {
+            jfunc.AddFunction("SubmitHelp").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string name = args.Arguments[0].StringValue;
+                    string phone = args.Arguments[1].StringValue;
+                    string context2 = args.Arguments[2].StringValue;
+                    await Task.Factory.StartNew(delegate
+                    {
+                        if (ApiClient.Instance.Post(App.WebApiPath + "questionback/save", new QuestionBackRequestViewModel
+                        {
+                            ContactName = name,
+                            ContactPhone = phone,
+                            Content = context2
+                        }).ServerMsg.Success)
+                        {
+                            V8CallBack.CallBack(v8Context, callback2, "您的建议已提交成功,感谢您的宝贵意见!");
+                        }
+                        else
+                        {
+                            V8CallBack.CallBack(v8Context, callback2, "提交失败");
+                        }
+                    });
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void CallBackSocketInit(JSObject jfunc)
+        {
+            jfunc.AddFunction("CallBackSocketInit").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    if (SocketClient._client == null || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.Closed || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.None)
+                    {
+                        SocketClient.Init();
+                    }
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void IndexMinimized(JSObject jfunc)
+        {
+            jfunc.AddFunction("IndexMinimized").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    Index._index.WindowState = FormWindowState.Minimized;
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void GetVerson(JSObject jfunc)
+        {
+            jfunc.AddFunction("GetVerson").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string str2 = FileHelper.GetFileStr(Local.VerName);
+                    if (str2 == "")
+                    {
+                        str2 = "1.0.0.1";
+                    }
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, str2);
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void SetOnline(JSObject jfunc)
+        {
+            jfunc.AddFunction("SetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    App.IsOnline = args.Arguments[0].BoolValue;
+                    await Task.Factory.StartNew(delegate
+                    {
+                        if (App.IsOnline)
+                        {
+                            ApiClient.Instance.Get(App.WebApiPath + "keyword/close");
+                        }
+                        else
+                        {
+                            ApiClient.Instance.Get(App.WebApiPath + "keyword/open");
+                        }
+                        V8CallBack.CallBack(v8Context, callback2, "在线状态:" + App.IsOnline.ConvertToString());
+                    });
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void GetOnline(JSObject jfunc)
+        {
+            jfunc.AddFunction("GetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsOnline.ToString());
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void GetHeart(JSObject jfunc)
+        {
+            jfunc.AddFunction("GetHeart").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void CheckMobileIsNew(JSObject jfunc)
+        {
+            jfunc.AddFunction("CheckMobileIsNew").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Context.GetCurrentContext();
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    await Task.Factory.StartNew(delegate
+                    {
+                    });
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void CheckHaveMobile(JSObject jfunc)
+        {
+            jfunc.AddFunction("CheckHaveMobile").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Context.GetCurrentContext();
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    await Task.Factory.StartNew(delegate
+                    {
+                    });
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+
+        private void GetAutio(JSObject jfunc)
+        {
+            jfunc.AddFunction("GetAutio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            {
+                try
+                {
+                    CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
+                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context2 = args.Arguments[0].StringValue;
+                    int id = args.Arguments[1].IntValue;
+                    await Task.Factory.StartNew(delegate
+                    {
+                        if (!string.IsNullOrEmpty(context2))
+                        {
+                            var ObjV = MsgAudioUtils.AudioHandle(context2, id);
+                            V8CallBack.CallBack(v8Context, callback2, JsonConvert.SerializeObject(new
+                            {
+                                Context = ObjV.Item1,
+                                AudioSize = ObjV.Item2
+                            }));
+                        }
+                    });
+                }
+                catch (Exception ex2)
+                {
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                }
+            };
+        }
+    }
+}

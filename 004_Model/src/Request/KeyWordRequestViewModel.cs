@@ -1,0 +1,10 @@
+namespace Model.Request
+{
+   /// <summary>
+   /// Paged keyword search; KeyWord narrows the results.
+   /// </summary>
+   public class KeyWordRequestViewModel:PageRequestViewModel
+    {
+        public string KeyWord { get; set; }
+    }
+}

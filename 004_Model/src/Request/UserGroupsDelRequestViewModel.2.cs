@@ -1,0 +1,10 @@
+namespace Model.Request
+{
+    /// <summary>
+    /// Deletes the user group Id.
+    /// </summary>
+    public class UserGroupsDelRequestViewModel:RequestViewModelBase
+    {
+        public int Id { get; set; }
+    }
+}

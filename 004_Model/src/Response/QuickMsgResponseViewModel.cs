@@ -1,0 +1,52 @@
+/*
+ * Shapes for media tied to devices and for quick-reply child items. The two device QR-code shapes
+ * hold the same picture id, address, name, device IMEI, memo and fan count, and the list form adds
+ * Expect. A QuickMsgChildResponseViewModel is one item of a quick reply, tied to its parent by
+ * QuickMsgId and carrying a type code and content.
+ */
+using System;
+using ProtoBuf;
+
+namespace Model.Response
+{
+    public class DeviceQrCodeResponseViewModel
+    {
+        public string PicId { get; set; }
+
+        public string PicUrl { get; set; }
+
+        public string PicName { get; set; }
+
+        public string Imei { get; set; }
+        public string DeviceMemo { get; set; }
+        public int Fans { get; set; }
+    }
+    public class DeviceQrCodeListResponseViewModel
+    {
+        public string PicId { get; set; }
+
+        public string PicUrl { get; set; }
+
+        public string PicName { get; set; }
+
+        public string Imei { get; set; }
+        public string DeviceMemo { get; set; }
+        public int Fans { get; set; }
+        public int Expect { get; set; }
+    }
+    public class QuickMsgChildResponseViewModel
+    {
+        public int Id { get; set; }
+
+        /// <summary>
+        /// 类型 "0文本 1图片 5视频 1003app分享 2000转账 1002个人名片图片 1005视频号卡片 1007小程序 1006直播间卡片 310图片群"
+        /// </summary>
+        public int Type { get; set; }
+        /// <summary>
+        /// 内容
+        /// </summary>
+        public string Context { get; set; }
+
+        public int QuickMsgId { get; set; }
+    }
+}
