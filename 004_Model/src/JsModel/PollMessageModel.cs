@@ -1,25 +1,26 @@
-/*
- * Groups polled messages for one account and friend pair. MessageList holds PollMsgList entries
- * and stays null until assigned.
- */
+using System;
 using System.Collections.Generic;
+using Model.Enum;
 
 namespace Model.JsModel
 {
+    /// <summary>
+    /// Batch of polled messages for one chat.
+    /// </summary>
     public class PollMessageModel
     {
         /// <summary>
-        /// 微信Id
+        /// 设备绑定的微信号
         /// </summary>
         public string MyWxId { get; set; }
 
         /// <summary>
-        /// 好友微信Id
+        /// 我的好友微信号
         /// </summary>
         public string FriendWxId { get; set; }
 
         /// <summary>
-        /// 信息列表
+        /// Not created here, so it can be null when there are no messages.
         /// </summary>
         public List<PollMsgList> MessageList { get; set; }
     }

@@ -1,25 +1,29 @@
-/*
- * An error report from a client, all as text: exception type, message, stack trace and a BackStr
- * string.
- */
+using System;
+
 namespace Model.Request
 {
+    /// <summary>
+    /// 日志记录实体
+    /// </summary>
     public class ClientSystemLogRequestViewModel : RequestViewModelBase
     {
         /// <summary>
-        /// 异常类型
+        /// 选择类型
         /// </summary>
         public string Type { get; set; }
+
         /// <summary>
-        /// 异常信息
+        /// 消息记录
         /// </summary>
         public string Message { get; set; }
+
         /// <summary>
-        /// 异常详细信息
+        /// 发送方法
         /// </summary>
         public string StackTrace { get; set; }
+
         /// <summary>
-        /// 寄存器
+        /// 返回结果
         /// </summary>
         public string BackStr { get; set; }
     }

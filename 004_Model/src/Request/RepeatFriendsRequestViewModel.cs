@@ -2,31 +2,6 @@ using System.Collections.Generic;
 
 namespace Model.Request
 {
-    /// <summary>
-    /// Duplicate friends to delete, grouped by device IMEI.
-    /// </summary>
-    public class RepeatFriendsRequestViewModel
-    {
-        public List<ImeiList> ImeiList { set; get; }
-    }
-
-    /// <summary>
-    /// One friend WxId to remove from the own account BelongWxId.
-    /// </summary>
-    public class DelWxId
-    {
-        public string WxId { get; set; }
-        public string BelongWxId { get; set; }
-    }
-
-    /// <summary>
-    /// Deletions for one device; DelList is not created here, so it can be null.
-    /// </summary>
-    public class ImeiList
-    {
-        public string Imei { set; get; }
-        public List<DelWxId> DelList { get; set; }
-    }
 
 
     /// <summary>

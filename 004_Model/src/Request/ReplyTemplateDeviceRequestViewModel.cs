@@ -1,19 +1,18 @@
-/*
- * Carries a device's integer id and a reply-template group's id, pairing the two in a single
- * request.
- */
 namespace Model.Request
 {
+    /// <summary>
+    /// Links a reply template group to a device; the property name DeivceId is spelled this way on
+    /// the wire, so renaming it changes the data format.
+    /// </summary>
     public class ReplyTemplateDeviceRequestViewModel : RequestViewModelBase
     {
         /// <summary>
-        /// 设备Id
+        /// 设备ID
         /// </summary>
         public int DeivceId { get; set; }
 
-
         /// <summary>
-        /// 回复模板组Id
+        /// 素材市场ID
         /// </summary>
         public int ReplyTemplateGroupsId { get; set; }
     }

@@ -1,12 +1,12 @@
-/*
- * Identifies one reply-template group by its integer id, for looking up its details.
- */
 namespace Model.Request
 {
+    /// <summary>
+    /// Fetches one reply template group by its id.
+    /// </summary>
     public class ReplyTemplateGroupsInfoRequestViewModel : RequestViewModelBase
     {
         /// <summary>
-        /// 回复模板组Id
+        /// 回复策略ID
         /// </summary>
         public int ReplyTemplateGroupsId { get; set; }
     }

@@ -99,17 +99,6 @@ namespace Model.Request
     }
 
     /// <summary>
-    /// Carries only the group's int MakId on top of the base shape.
-    /// </summary>
-    public class CompanyMarketRelationRequestViewModel:RequestViewModelBase
-    {
-        /// <summary>
-        /// 分组Id
-        /// </summary>
-        public int MakId { get; set; }
-    }
-
-    /// <summary>
     /// Stands alone without RequestViewModelBase, so it carries none of the base members. The phone
     /// is picked by Imei, and Content is free text with no length or format check in this shape.
     /// </summary>
@@ -289,17 +278,6 @@ namespace Model.Request
         /// 帐号
         /// </summary>
         public string UserName { get; set; }
-    }
-
-    /// <summary>
-    /// Holds only the IMEI to look up, with no other filter.
-    /// </summary>
-    public class DevicesCheckRequestViewModel : RequestViewModelBase
-    {
-        /// <summary>
-        /// IMEI
-        /// </summary>
-        public string DeviceIMEI { get; set; }
     }
 
     /// <summary>
@@ -581,28 +559,6 @@ namespace Model.Request
     }
 
     /// <summary>
-    /// Export counterpart of FansCenterRequestViewModel. It derives from neither
-    /// PageRequestViewModel nor RequestViewModelBase and has no ExtendFilter, so an export takes
-    /// only accounts and a label condition, with no page bounds.
-    /// </summary>
-    public class ExportFansCenterRequestViewModel
-    {
-        /// <summary>
-        /// As in FansCenterRequestViewModel, both members start non-null, so code can add to them
-        /// without a null check.
-        /// </summary>
-        public ExportFansCenterRequestViewModel()
-        {
-            MyWxIds = new List<string>();
-            labelFilter = new LabelFilterRequestViewModel();
-        }
-
-        public List<string> MyWxIds { get; set; }
-
-        public LabelFilterRequestViewModel labelFilter { get; set; }
-    }
-
-    /// <summary>
     /// One condition on a named extended field. ExtendValue is always a string, so a number or time
     /// of ExtendType 2 or 3 arrives as text. For example, FilterType 3 with ExtendValue "18" pairs
     /// the contains code with the text 18, not the number.
@@ -803,32 +759,6 @@ namespace Model.Request
     }
 
     /// <summary>
-    /// Names one contact and one label. Both LabelId and LabelName are carried, and nothing in this
-    /// shape ties the name to the id.
-    /// </summary>
-    public class FriendMarkRequestViewModel : RequestViewModelBase
-    {
-        public string FriendWxId { get; set; }
-        public int LabelId { get; set; }
-        public string LabelName { get; set; }
-    }
-
-    /// <summary>
-    /// 客户明细页面参数
-    /// </summary>
-    public class FriendPageRequestViewModel:RequestViewModelBase
-    {
-        /// <summary>
-        /// 微信号
-        /// </summary>
-        public string MyWxId { get; set; }
-        /// <summary>
-        /// 粉丝Id
-        /// </summary>
-        public int Id { get; set; }
-    }
-
-    /// <summary>
     /// Targets one account MyWxId. IsContainChatroom starts true, so group chats are included
     /// unless the request sets it to false.
     /// </summary>
@@ -882,33 +812,6 @@ namespace Model.Request
         public string MyWxId { get; set; }
 
         public string FriendWxId { get; set; }
-    }
-
-    /// <summary>
-    /// New delivery address. IsDefault 1 marks the default, and an omitted IsDefault arrives as 0.
-    /// </summary>
-    public class InvoiceAddressRequestViewModel: RequestViewModelBase
-    {
-        /// <summary>
-        /// 是否默认地址 1 默认地址
-        /// </summary>
-        public int IsDefault { get; set; }
-        /// <summary>
-        /// 收货人
-        /// </summary>
-        public string Consignee { get; set; }
-        /// <summary>
-        /// 手机号
-        /// </summary>
-        public string Phone { get; set; }
-        /// <summary>
-        /// 地址
-        /// </summary>
-        public string Address { get; set; }
-        /// <summary>
-        /// 邮编
-        /// </summary>
-        public string PostalCode { get; set; }
     }
 
     /// <summary>
@@ -1189,14 +1092,6 @@ namespace Model.Request
         /// 琐碎信息
         /// </summary>
         public List<KeyWordContext> KeyWordContextlist { get; set; }
-    }
-
-    /// <summary>
-    /// Names one keyword group by its int id.
-    /// </summary>
-    public class KeyWordGroupsInfoRequestViewModel : RequestViewModelBase
-    {
-        public int KeyWordGroupId { get; set; }
     }
 
     /// <summary>
@@ -1482,19 +1377,6 @@ namespace Model.Request
     }
 
     /// <summary>
-    /// Paged filter over several accounts; MyWxIds starts empty instead of null.
-    /// </summary>
-    public class MyWxIdFilterRequestViewModel: PageRequestViewModel
-    {
-        public MyWxIdFilterRequestViewModel()
-        {
-            MyWxIds = new List<string>();
-        }
-
-        public List<string> MyWxIds { get; set; }
-    }
-
-    /// <summary>
     /// Pairs a device IMEI with the account on it. PraiseRequestViewModel holds a list of these to
     /// cover several phones in one request.
     /// </summary>
@@ -1635,24 +1517,6 @@ namespace Model.Request
         /// 图片名称
         /// </summary>
         public string PicName { get; set; }
-    }
-    /// <summary>
-    /// Covers several accounts in one request. PraiseCount is a count, and MinTime and MaxTime are
-    /// ints with no unit stated here.
-    /// </summary>
-    public class PraiseRequestViewModel: RequestViewModelBase
-    {
-        /// <summary>
-        /// MyWxs starts empty, so entries can be added directly.
-        /// </summary>
-        public PraiseRequestViewModel()
-        {
-            MyWxs = new List<MyWxRequestViewModel>();
-        }
-        public List<MyWxRequestViewModel> MyWxs { get; set; }
-        public int PraiseCount { get; set; }
-        public int MinTime { get; set; }
-        public int MaxTime { get; set; }
     }
     /// <summary>
     /// Adds Id and its parent QuickMsgId to QuickMsgBaseRequestViewModel; either arrives as 0 when
@@ -1896,25 +1760,6 @@ namespace Model.Request
         /// 删除列表
         /// </summary>
         public List<DelWxId> DelList { get; set; }
-    }
-
-    /// <summary>
-    /// A bare list of IMEI strings with no base class.
-    /// </summary>
-    public class ImeiListRequestViewModel
-    {
-        public List<string> Imeis { get; set; }
-    }
-
-    /// <summary>
-    /// Adds one WxId to the inherited IMEI list.
-    /// </summary>
-    public class RepeatFriendsInfoRequestViewModel : ImeiListRequestViewModel
-    {
-        /// <summary>
-        /// 微信号
-        /// </summary>
-        public string WxId { get; set; }
     }
     /// <summary>
     /// Reuses DelWxId, so each entry carries the contact and its owning account, as in the

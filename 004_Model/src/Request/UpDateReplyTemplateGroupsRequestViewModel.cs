@@ -1,27 +1,24 @@
-/*
- * The update counterpart of ReplyTemplateRequestViewModel: the same name and ReplyTemplateContext
- * list, plus ReplyTemplateGroupsId to pick the existing group they apply to. The list defaults to
- * null.
- */
 using System.Collections.Generic;
 
 namespace Model.Request
 {
+    /// <summary>
+    /// Replaces the name and entries of the group ReplyTemplateGroupsId.
+    /// </summary>
     public class UpDateReplyTemplateGroupsRequestViewModel : RequestViewModelBase
     {
-
         /// <summary>
-        /// 回复模板组Id
+        /// 回复策略ID
         /// </summary>
         public int ReplyTemplateGroupsId { get; set; }
 
         /// <summary>
-        /// 回复模版组名称
+        /// 回复策略名称
         /// </summary>
         public string ReplyTemplateName { get; set; }
 
         /// <summary>
-        /// 回复文本集合
+        /// 消息模板列表
         /// </summary>
         public List<ReplyTemplateContext> ReplyTemplatelist { get; set; }
     }

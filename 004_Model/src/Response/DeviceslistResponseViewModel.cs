@@ -6,50 +6,6 @@
  */
 namespace Model.Response
 {
-    public class DeviceslistResponseViewModel
-    {
-        public int Id { get; set; }
-
-        /// <summary>
-        /// 设备传入的IMEI
-        /// </summary>
-        public string DeviceIMEI { get; set; }
-
-
-        /// <summary>
-        /// 手机型号
-        /// </summary>
-        public string DeviceModel { get; set; }
-
-
-        /// <summary>
-        /// 备注名称
-        /// </summary>
-        public string DeviceMemo { get; set; }
-
-        /// <summary>
-        /// 设备连接的号码
-        /// </summary>
-        public string SitTableMemo { get; set; }
-
-        /// <summary>
-        /// 设备点否是活跃 1活跃 0离线
-        /// </summary>
-        public int IsActive { get; set; }
-    }
-
-    /// <summary>
-    /// Carries only the id and memo, enough to show a device by name.
-    /// </summary>
-    public class DevicesResponseViewModel
-    {
-        public int Id { get; set; }
-
-        /// <summary>
-        /// 备注名称
-        /// </summary>
-        public string DeviceMemo { get; set; }
-    }
 
     /// <summary>
     /// Management row for a device. DeviceNo is a stored string, and nothing here builds it from

@@ -34,19 +34,4 @@ namespace Model.Response
         public int Fans { get; set; }
         public int Expect { get; set; }
     }
-    public class QuickMsgChildResponseViewModel
-    {
-        public int Id { get; set; }
-
-        /// <summary>
-        /// 类型 "0文本 1图片 5视频 1003app分享 2000转账 1002个人名片图片 1005视频号卡片 1007小程序 1006直播间卡片 310图片群"
-        /// </summary>
-        public int Type { get; set; }
-        /// <summary>
-        /// 内容
-        /// </summary>
-        public string Context { get; set; }
-
-        public int QuickMsgId { get; set; }
-    }
 }

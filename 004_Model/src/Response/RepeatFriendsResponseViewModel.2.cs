@@ -1,31 +1,5 @@
 namespace Model.Response
 {
-    /// <summary>
-    /// 重复好友返回
-    /// </summary>
-    public class RepeatFriendsResponseViewModel
-    {
-        /// <summary>
-        /// 好友微信id
-        /// </summary>
-        public string WxId { get; set; }
-
-        /// <summary>
-        /// 昵称
-        /// </summary>
-        public string Nickname { get; set; }
-
-        /// <summary>
-        /// 来源微信设备昵称
-        /// </summary>
-        public string FromWx { get; set; }
-
-        /// <summary>
-        /// 添加好友的数量
-        /// </summary>
-        public int Num { get; set; }
-   
-    }
 
     /// <summary>
     /// 重复好友对应详情返回

@@ -1,12 +1,19 @@
-/*
- * Adds the DeviceId that a reply template is listed for and an IsSelect flag for that device to
- * the template's own data.
- */
 namespace Model.Response
 {
-    public class ReplyTemplateDeviceResponseViewModel : ReplyTemplateResponseViewModel
+    /// <summary>
+    /// A reply template as seen by one device. IsSelect tells whether that device uses the
+    /// template.
+    /// </summary>
+    public class ReplyTemplateDeviceResponseViewModel: ReplyTemplateResponseViewModel
     {
+        /// <summary>
+        /// 设备ID
+        /// </summary>
         public int DeviceId { get; set; }
+
+        /// <summary>
+        /// 设备是否启用
+        /// </summary>
         public bool IsSelect { get; set; }
     }
 }

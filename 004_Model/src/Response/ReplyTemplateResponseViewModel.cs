@@ -1,24 +1,32 @@
-/*
- * A reply template with its group id, its name and its list of entries. Each entry is a
- * ReplyTemplateContexts with an Id, a numeric Type, two text values and an Explain note.
- */
+using System;
 using System.Collections.Generic;
 using Model.Request;
 
 namespace Model.Response
 {
-    public class ReplyTemplateResponseViewModel: RequestViewModelBase
+    /// <summary>
+    /// Reply template group with its entries. It derives from the request base and so carries
+    /// whatever fields that base adds.
+    /// </summary>
+    public class ReplyTemplateResponseViewModel : RequestViewModelBase
     {
-        public int ReplyTemplateGroupsId { get; set; }
-
-        public string ReplyTemplateName { get; set; }
-
         /// <summary>
-        /// Nothing creates this list, so it stays null until assigned; check it before iterating.
+        /// 回复模板id
+        /// </summary>
+        public int ReplyTemplateGroupsId { get; set; }
+        /// <summary>
+        /// 回复模板组名称
+        /// </summary>
+        public string ReplyTemplateName { get; set; }
+        /// <summary>
+        /// 回复模板列表
         /// </summary>
         public List<ReplyTemplateContexts> ReplyTemplatelist { get; set; }
     }
-
+    /// <summary>
+    /// One entry of a reply template. Context and Context1 are two separate content slots, and Type
+    /// says how they are used.
+    /// </summary>
     public class ReplyTemplateContexts
     {
         public int Id { get; set; }

@@ -1,25 +1,35 @@
-/*
- * A snapshot of connected users: a count and a list of user names, both set only through the
- * constructor and exposed through get-only properties.
- */
-using Model.Socket;
 using System.Collections.Generic;
 
 namespace Model.Response
 {
-    public class SocketUserResponseViewModel
+   /// <summary>
+   /// Snapshot of connected socket users, read-only after it is built.
+   /// </summary>
+   public class SocketUserResponseViewModel
     {
+
+        /// <summary>
+        /// count is stored exactly as passed and is never checked against userNames.Count.
+        /// </summary>
         public SocketUserResponseViewModel(int count, List<string> userNames)
         {
             this.Count = count;
-            // A null list becomes empty. A non-null list is stored by reference, so later changes
-            // to the caller's list show up here. Count is taken as given and need not equal
-            // UserNames.Count.
-            this.UserNames = userNames != null ? userNames : new List<string>();
+            // A null list becomes an empty one, so UserNames is never null.
+            UserNames = userNames == null ? new List<string>() : userNames;
         }
 
+
+        /// <summary>
+        /// Get-only, so it is set once in the constructor and cannot change afterwards.
+        /// </summary>
         public int Count { get; }
 
+        /// <summary>
+        /// The reference is fixed, but the list it points to can still be changed by callers.
+        /// </summary>
         public List<string> UserNames { get; }
+
+
+
     }
 }

@@ -1,31 +1,32 @@
-/*
- * One row of a task list: an on-screen sequence number, the task id, its type text, how many
- * detail rows it has and its creation time as text. Num is separate from Id, so rows can be
- * numbered for display without touching the ids.
- */
+using System;
+
 namespace Model.Response
 {
-   public class TaskWorkResponseViewModel
-   {
+    /// <summary>
+    /// Task list row. AddTime is a preformatted string, so it cannot be sorted as a date.
+    /// </summary>
+    public class TaskWorkResponseViewModel
+    {
         /// <summary>
-        /// 序号
+        /// 任务编号
         /// </summary>
         public int Num { get; set; }
         /// <summary>
-        /// 任务ID
+        /// 任务id
         /// </summary>
         public int Id { get; set; }
         /// <summary>
-        /// 状态
+        /// 任务类型
         /// </summary>
         public string Type { get; set; }
         /// <summary>
-        /// 详情列表数量
+        /// 执行设备个数
         /// </summary>
         public int DetailCount { get; set; }
+
         /// <summary>
-        /// 创建时间
+        /// 添加时间
         /// </summary>
         public string AddTime { get; set; }
-   }
+    }
 }

@@ -1,23 +1,39 @@
-/*
- * A message about orders shown to a user: the device, who published it, the title and body, when
- * it was published and whether it has been read.
- */
 using System;
 
 namespace Model.Response
 {
-    public class ZOrderMessageResponseViewModel
+    /// <summary>
+    /// 订单发票信息实体
+    /// </summary>
+    public  class ZOrderMessageResponseViewModel
     {
+        /// <summary>
+        /// Id
+        /// </summary>
         public int Id { get; set; }
+        /// <summary>
+        /// 设备名称
+        /// </summary>
         public string Device { get; set; }
-
+        /// <summary>
+        /// 发布用户
+        /// </summary>
         public string PublicUser { get; set; }
+        /// <summary>
+        /// 标题
+        /// </summary>
         public string Title { get; set; }
-
+        /// <summary>
+        /// 内容
+        /// </summary>
         public string Context { get; set; }
-
+        /// <summary>
+        /// 发布时间
+        /// </summary>
         public DateTime PublicTime { get; set; }
-
+        /// <summary>
+        /// 是否读取
+        /// </summary>
         public bool IsRead { get; set; }
     }
 }

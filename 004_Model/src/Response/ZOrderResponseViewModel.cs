@@ -1,16 +1,25 @@
-/*
- * A short order row: id, order number, payment time as text and the decimal order total.
- */
 namespace Model.Response
 {
+    /// <summary>
+    /// 订单返回实体
+    /// </summary>
     public class ZOrderResponseViewModel
     {
+        /// <summary>
+        /// 订单Id
+        /// </summary>
         public int Id { get; set; }
-        public string OrderNo { get; set; }
-
-        public string PayTime { get; set; }
-
+        /// <summary>
+        /// 订单编号
+        /// </summary>
+        public string OrderNo { get; set; } 
+        /// <summary>
+        /// 订单支付时间
+        /// </summary>
+        public string PayTime { get; set; } 
+        /// <summary>
+        /// 合计价格
+        /// </summary>
         public decimal OrderTotal { get; set; }
-
     }
 }

@@ -1,0 +1,10 @@
+/*
+ * What a frame on the message socket asks for.
+ */
+namespace Model.Enum
+{
+    public enum SocketCase
+    {
+        Send
+    }
+}

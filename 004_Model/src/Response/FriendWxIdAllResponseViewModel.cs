@@ -1,0 +1,7 @@
+namespace Model.Response
+{
+    public class FriendWxIdAllResponseViewModel
+    {
+        public string FriendWxId { get; set; }
+    }
+}
