@@ -233,10 +233,10 @@ namespace CustomClient.JavaScriptV8.Module
                         // DeviceFriendWMResponseViewModel. The check below then replaces it with
                         // an empty list, so the page receives an empty JSON array instead of
                         // nothing.
-                        List<Model.Response.DeviceFriendWMResponseViewModel> friends = result.ServerMsg.Context as List<Model.Response.DeviceFriendWMResponseViewModel>;
+                        List<global::Model.Response.DeviceFriendWMResponseViewModel> friends = result.ServerMsg.Context as List<global::Model.Response.DeviceFriendWMResponseViewModel>;
                         if (friends.IsNull())
                         {
-                            friends = new List<Model.Response.DeviceFriendWMResponseViewModel>();
+                            friends = new List<global::Model.Response.DeviceFriendWMResponseViewModel>();
                         }
                         friends.ForEach(friend =>
                         {
@@ -276,7 +276,7 @@ namespace CustomClient.JavaScriptV8.Module
                         // App.NoDisturbFriends list. This handler neither removes entries nor
                         // skips ones already present, so each call adds the current muted contacts
                         // again.
-                        List<Model.Response.DeviceFriendWMResponseViewModel> disturbFriends = friends.Where(c => c.IsNoDisturb == true).ToList();
+                        List<global::Model.Response.DeviceFriendWMResponseViewModel> disturbFriends = friends.Where(c => c.IsNoDisturb == true).ToList();
                         App.NoDisturbFriends.AddRange(disturbFriends);
                         // Serialized after the rewrites, so the page sees the <br/> forms.
                         // ConvertJsonStrWithDateTime is used here, not the plain JsonConvert used

@@ -106,7 +106,7 @@ namespace CustomClient.JavaScriptV8.Module
                     int minTime = args.Arguments[2].IntValue;
                     int maxTime = args.Arguments[3].IntValue;
 
-                    var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/praise", new Model.Request.PraiseRequestViewModel()
+                    var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/praise", new global::Model.Request.PraiseRequestViewModel()
                     {
                         MyWxs = myWxIdList,
                         PraiseCount = praiseCount,
@@ -275,7 +275,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                         // Remind is sent as a single string: a list holding "a" and "b" becomes
                         // "a,b", and a null or empty list becomes an empty string.
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/send", new Model.Request.FriendCircleRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/send", new global::Model.Request.FriendCircleRequestViewModel()
                         {
                             MyWxs = myWxIdList,
                             Type = type,
@@ -648,7 +648,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                     await Task.Factory.StartNew(() =>
                     {
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/del", new Model.Request.SnsChangeRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/del", new global::Model.Request.SnsChangeRequestViewModel()
                         {
                             Imei = imei,
                             SnsID = snsID
@@ -681,7 +681,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                     await Task.Factory.StartNew(() =>
                     {
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/praise/single", new Model.Request.SnsChangeRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/praise/single", new global::Model.Request.SnsChangeRequestViewModel()
                         {
                             Imei = imei,
                             SnsID = snsID
@@ -715,7 +715,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                     await Task.Factory.StartNew(() =>
                     {
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/comment", new Model.Request.SnsChangeCommentRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/comment", new global::Model.Request.SnsChangeCommentRequestViewModel()
                         {
                             Imei = imei,
                             SnsID = snsID,
@@ -751,7 +751,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                     await Task.Factory.StartNew(() =>
                     {
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/reply", new Model.Request.SnsChangeReplyRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/reply", new global::Model.Request.SnsChangeReplyRequestViewModel()
                         {
                             Imei = imei,
                             SnsID = snsID,
@@ -787,7 +787,7 @@ namespace CustomClient.JavaScriptV8.Module
 
                     await Task.Factory.StartNew(() =>
                     {
-                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/get/commentandlike", new Model.Request.PageSnsCommentAndLikeRequestViewModel()
+                        var apiResult = ApiClient.Instance.Post($"{App.WebApiPath}friendcircle/get/commentandlike", new global::Model.Request.PageSnsCommentAndLikeRequestViewModel()
                         {
                             MyWxId = myWxId,
                             Page = page,

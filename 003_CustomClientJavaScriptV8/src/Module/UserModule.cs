@@ -159,7 +159,7 @@ namespace CustomClient.JavaScriptV8.Module
                 var response = ApiClient.Instance.Get(App.WebApiPath + "banword/get");
                 if (response.ServerMsg.Success)
                 {
-                    App.BanWords = JsonConvert.DeserializeObject<System.Collections.Generic.List<Model.Response.BanWordResponseViewModel>>(response.ServerMsg.Context.ToString());
+                    App.BanWords = JsonConvert.DeserializeObject<System.Collections.Generic.List<global::Model.Response.BanWordResponseViewModel>>(response.ServerMsg.Context.ToString());
                 }
             }
             catch (Exception)

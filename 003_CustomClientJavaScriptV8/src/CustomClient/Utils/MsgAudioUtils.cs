@@ -25,7 +25,7 @@ namespace CustomClient.Utils
         /// </summary>
         /// <param name="Content"></param>
         /// <returns></returns>
-        public static (string, int) AudioHandle(string Content, int messageId)
+        public static (string, int) AudioHandle(string Content, int messageId = 0)
         {
             // Any exception, a null Content included, is logged and yields ("", 0), so the caller
             // gets an empty data URI and zero seconds instead of an error.
