@@ -25,13 +25,13 @@ namespace _SCREEN_CAPTURE
             {
                 if (e.KeyCode == Keys.Escape) Close();
             };
-            Click += (sender, e) => Capture();
+            Click += (sender, e) => CaptureScreen();
         }
 
         /// <summary>
         /// Copies the screen under the window to the clipboard and reports it.
         /// </summary>
-        public new void Capture()
+        public void CaptureScreen()
         {
             var bounds = Bounds;
             Hide();

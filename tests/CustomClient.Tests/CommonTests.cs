@@ -130,17 +130,17 @@ namespace CustomClient.Tests
         {
             // Outside a "\bin" folder the export writes under bin/data of the program's folder.
             Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bin", "data"));
-            using (var storage = new StorageServer())
+            Session.Backend();
             {
                 var url = new CustomExcelHelper { HeaderText = "报表" }.ExportForQiNiu(Rows, Headers);
                 Assert.Matches("^http://127.0.0.1:5080/files/[0-9a-f]{32}报表.xls$", url);
                 var key = url.Substring("http://127.0.0.1:5080/files/".Length);
-                var sheet = new HSSFWorkbook(new MemoryStream(storage.Files[key])).GetSheetAt(0);
+                var sheet = new HSSFWorkbook(new MemoryStream(Backend.Server.Store.Files[key])).GetSheetAt(0);
                 Assert.Equal("报表", sheet.GetRow(0).GetCell(0).StringCellValue);
                 Assert.Equal("手机", sheet.GetRow(2).GetCell(0).StringCellValue);
                 var local = Path.GetTempFileName();
                 Assert.True(QiNiuProvider.DownloadFile(url, local));
-                Assert.Equal(storage.Files[key], File.ReadAllBytes(local));
+                Assert.Equal(Backend.Server.Store.Files[key], File.ReadAllBytes(local));
                 Assert.False(QiNiuProvider.DownloadFile(url + "-none", local));
             }
         }
@@ -170,45 +170,6 @@ namespace CustomClient.Tests
             public override void SendResponseFromFile(IntPtr handle, long offset, long length) { }
             public override void FlushResponse(bool finalFlush) { }
             public override void EndOfRequest() { }
-        }
-
-        /// <summary>
-        /// The file storage on 127.0.0.1: keeps uploads by key and serves them back.
-        /// </summary>
-        private class StorageServer : IDisposable
-        {
-            public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
-            private readonly HttpListener listener = new HttpListener();
-
-            public StorageServer()
-            {
-                listener.Prefixes.Add("http://127.0.0.1:5080/");
-                listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            private void Serve()
-            {
-                while (listener.IsListening)
-                {
-                    HttpListenerContext ctx;
-                    try { ctx = listener.GetContext(); } catch (Exception) { return; }
-                    var path = Uri.UnescapeDataString(ctx.Request.Url.AbsolutePath);
-                    if (path.StartsWith("/upload/"))
-                    {
-                        var ms = new MemoryStream();
-                        ctx.Request.InputStream.CopyTo(ms);
-                        Files[path.Substring(8)] = ms.ToArray();
-                    }
-                    else if (Files.TryGetValue(path.Substring(7), out var data))
-                        ctx.Response.OutputStream.Write(data, 0, data.Length);
-                    else
-                        ctx.Response.StatusCode = 404;
-                    ctx.Response.Close();
-                }
-            }
-
-            public void Dispose() => listener.Close();
         }
     }
 }

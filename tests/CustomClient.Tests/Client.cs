@@ -1,0 +1,100 @@
+using NetDimension.NanUI;
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+
+namespace CustomClient.Tests
+{
+    /// <summary>
+    /// Drives the real program as a user would: starts it on its own window thread, waits for its
+    /// windows, makes page calls on them and answers its message boxes.
+    /// </summary>
+    public static class Client
+    {
+        public const int Timeout = 20000;
+
+        /// <summary>
+        /// Runs Program.Main on a new window thread, as the program starts.
+        /// </summary>
+        public static Thread Start()
+        {
+            var thread = new Thread(() => typeof(Index).Assembly.EntryPoint.Invoke(null, null)) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
+
+        public static T Wait<T>(Func<T> probe, int ms = Timeout)
+        {
+            var until = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < until)
+            {
+                var value = probe();
+                if (!Equals(value, default(T))) return value;
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("waited " + ms + " ms");
+        }
+
+        /// <summary>
+        /// A form of the given kind once it is shown.
+        /// </summary>
+        public static T Shown<T>(Func<T> current) where T : Form => Wait(() =>
+        {
+            var form = current();
+            return form != null && !form.IsDisposed && form.IsHandleCreated && form.Visible ? form : null;
+        });
+
+        /// <summary>
+        /// Makes a page call and answers the result the function passes to its callback.
+        /// </summary>
+        public static string CallBack(this Formium form, string call, int ms = Timeout)
+        {
+            var task = form.Call(call);
+            if (!task.Wait(ms)) throw new TimeoutException(call + " did not call back");
+            return task.Result;
+        }
+
+        /// <summary>
+        /// Waits for the next output line of the form that satisfies the test, after running act.
+        /// </summary>
+        public static string Output(this Formium form, Func<string, bool> test, Action act, int ms = Timeout)
+        {
+            var line = new TaskCompletionSource<string>();
+            Action<string> handler = text =>
+            {
+                if (test(text)) line.TrySetResult(text);
+            };
+            form.Output += handler;
+            try
+            {
+                act();
+                if (!line.Task.Wait(ms)) throw new TimeoutException("no such output");
+                return line.Task.Result;
+            }
+            finally
+            {
+                form.Output -= handler;
+            }
+        }
+
+        /// <summary>
+        /// Waits for a message box, answers it with the given button and returns its text.
+        /// </summary>
+        public static string MessageBox(DialogResult answer = DialogResult.OK, int ms = Timeout)
+        {
+            var box = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible), ms);
+            var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+            box.Invoke((Action)(() => box.DialogResult = answer));
+            return text;
+        }
+
+        public static void Close(Form form)
+        {
+            if (form != null && !form.IsDisposed && form.IsHandleCreated) form.Invoke((Action)form.Close);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using Backend;
+using CustomClient.AppData;
+using CustomClient.Model;
+using CustomClient.Utils;
+using Newtonsoft.Json;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CustomClient.Tests
+{
+    /// <summary>
+    /// The program's start: the version check, the updater and the login.
+    /// </summary>
+    public class StartTests
+    {
+        public StartTests()
+        {
+            Session.Stop();
+            Server.Reset();
+            File.Delete(Local.VerName);
+            File.Delete(Local.VernameServer);
+        }
+
+        [Fact]
+        public void StartWithTheServersVersionOpensLoginWhosePageCallsBack()
+        {
+            var main = Client.Start();
+            var login = Client.Shown(() => Login._login);
+            Assert.Equal("http://res.app.local/login.html", login.Url);
+            Assert.Equal(File.Exists(Local.FirstLogin) ? "false" : "true", login.CallBack("V8User.IsFirstTimeLogin()"));
+            Assert.Equal("false", login.CallBack("V8User.IsFirstTimeLogin()"));
+            Client.Close(login);
+            Assert.True(main.Join(Client.Timeout));
+            Assert.Null(Index._index);
+        }
+
+        [Fact]
+        public void StartWithAnotherVersionSavesItAndRunsTheUpdater()
+        {
+            Server.Store.VersionName = "1.0.0.2";
+            Assert.True(Client.Start().Join(Client.Timeout));
+            Assert.Null(Login._login);
+            Assert.Equal("1.0.0.2", JsonConvert.DeserializeObject<global::Model.Response.VersionResponseViewModel>(File.ReadAllText(Local.VernameServer)).Name);
+            Assert.True(Client.Wait(() => FileHelper.GetFileStr(Local.VerName) == "1.0.0.2"));
+        }
+
+        [Fact]
+        public void LoginWithTheSeededAccountOpensTheMainWindow()
+        {
+            var main = Client.Start();
+            var login = Client.Shown(() => Login._login);
+            login.Call("V8User.Login(' operator ', 'abc12345', true, false)");
+            var index = Client.Shown(() => Index._index);
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            Assert.Equal("operator", App.UserName);
+            Assert.Equal("客服小王", App.UserCnName);
+            Assert.True(System.Guid.TryParse(LoginInfo.Token, out _));
+            Assert.Contains("operator", Server.Store.Logins);
+            var saved = JsonConvert.DeserializeObject<UserAutoLoginInfo>(File.ReadAllText(Local.Login));
+            Assert.Equal(new[] { "operator", "abc12345" }, new[] { saved.UserName, saved.UserPwd });
+            Assert.True(saved.RemloginStatus);
+            Assert.Equal(new[] { "违禁", "refund-scam" }, App.BanWords.Select(w => w.Context));
+            Assert.Equal(Cowboy.Sockets.TcpSocketConnectionState.Connected, SocketClient._client.State);
+            Assert.Equal("True", index.CallBack("V8Utils.GetOnline()"));
+            Client.Close(index);
+            Assert.True(main.Join(Client.Timeout));
+        }
+    }
+}
