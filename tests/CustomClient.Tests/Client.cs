@@ -61,7 +61,7 @@ namespace CustomClient.Tests
         /// <summary>
         /// Waits for the next output line of the form that satisfies the test, after running act.
         /// </summary>
-        public static string Output(this Formium form, Func<string, bool> test, Action act, int ms = Timeout)
+        public static string OutputOf(this Formium form, Func<string, bool> test, Action act, int ms = Timeout)
         {
             var line = new TaskCompletionSource<string>();
             Action<string> handler = text =>

@@ -67,5 +67,36 @@ namespace CustomClient.Tests
             Client.Close(index);
             Assert.True(main.Join(Client.Timeout));
         }
+
+        [Fact]
+        public void LoginRefusesAWrongPasswordWithTheServersTextAndAShortNameBeforeAsking()
+        {
+            var main = Client.Start();
+            var login = Client.Shown(() => Login._login);
+            var toast = login.OutputOf(line => line.StartsWith("ShowToast("), () => login.Call("V8User.Login('operator', 'wrong123', false, false)"));
+            Assert.Equal("ShowToast(\"用户名或密码错误\", 2000);", toast);
+            login.Call("V8User.Login('oper', 'abc12345', false, false)");
+            Assert.Equal("用户名长度6-16位", Client.MessageBox());
+            login.Call("V8User.Login('operator', '12345', false, false)");
+            Assert.Equal("密码长度6-16位", Client.MessageBox());
+            Assert.Empty(Server.Store.Logins);
+            Client.Close(login);
+            Assert.True(main.Join(Client.Timeout));
+        }
+
+        [Fact]
+        public void LoginTakesOverAnAccountThatHoldsALoginOnlyWhenTheOperatorAgrees()
+        {
+            Server.Store.Logins.Add("operator");
+            var main = Client.Start();
+            var login = Client.Shown(() => Login._login);
+            login.Call("V8User.Login('operator', 'abc12345', false, false)");
+            Assert.StartsWith("你的账号已在其他终端登陆", Client.MessageBox(DialogResult.Cancel));
+            Assert.True(login.Visible);
+            login.Call("V8User.Login('operator', 'abc12345', false, false)");
+            Client.MessageBox(DialogResult.OK);
+            Client.Close(Client.Shown(() => Index._index));
+            Assert.True(main.Join(Client.Timeout));
+        }
     }
 }
