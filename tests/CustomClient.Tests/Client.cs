@@ -92,6 +92,34 @@ namespace CustomClient.Tests
             return text;
         }
 
+        /// <summary>
+        /// Waits for a file or folder dialog and picks the given path in it; a null path cancels.
+        /// </summary>
+        public static void Pick(string path, int ms = Timeout)
+        {
+            var form = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible), ms);
+            var dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            form.Invoke((Action)(() =>
+            {
+                if (path == null)
+                {
+                    form.DialogResult = DialogResult.Cancel;
+                }
+                else if (dialog is FileDialog)
+                {
+                    Field<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                    Field<Button>(dialog, "openSaveButton").PerformClick();
+                }
+                else
+                {
+                    ((FolderBrowserDialog)dialog).SelectedPath = path;
+                    form.DialogResult = DialogResult.OK;
+                }
+            }));
+        }
+
+        private static T Field<T>(object owner, string name) => (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
         public static void Close(Form form)
         {
             if (form != null && !form.IsDisposed && form.IsHandleCreated) form.Invoke((Action)form.Close);
