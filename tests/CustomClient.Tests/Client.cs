@@ -88,7 +88,11 @@ namespace CustomClient.Tests
         {
             var box = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible), ms);
             var text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-            box.Invoke((Action)(() => box.DialogResult = answer));
+            box.Invoke((Action)(() =>
+            {
+                Release(box);
+                box.DialogResult = answer;
+            }));
             return text;
         }
 
@@ -101,6 +105,7 @@ namespace CustomClient.Tests
             var dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             form.Invoke((Action)(() =>
             {
+                Release(form);
                 if (path == null)
                 {
                     form.DialogResult = DialogResult.Cancel;
@@ -117,6 +122,13 @@ namespace CustomClient.Tests
                 }
             }));
         }
+
+        /// <summary>
+        /// Mono leaves message boxes and dialogs undisposed with their owner window set, and
+        /// their finalizers then lay out an owner that may already be finalized, which stops the
+        /// test run. Detached from the owner, neither finalizer touches the other.
+        /// </summary>
+        private static void Release(Form form) => form.Owner = null;
 
         private static T Field<T>(object owner, string name) => (T)typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
 
