@@ -31,6 +31,9 @@ namespace CustomClient.Tests
             Assert.Equal("http://res.app.local/login.html", login.Url);
             Assert.Equal(File.Exists(Local.FirstLogin) ? "false" : "true", login.CallBack("V8User.IsFirstTimeLogin()"));
             Assert.Equal("false", login.CallBack("V8User.IsFirstTimeLogin()"));
+            // No browser is installed here, so the register page cannot open.
+            login.Call("V8User.ShowRegsiter()");
+            Assert.Equal("请安装浏览器", Client.MessageBox());
             Client.Close(login);
             Assert.True(main.Join(Client.Timeout));
             Assert.Null(Index._index);
