@@ -98,7 +98,7 @@ namespace Backend.Api
         private static object CreateRoom(Req q)
         {
             var device = Must(Contacts.DeviceByImei(q.Body.S("Imei")), "设备不存在");
-            var members = q.Body.L("Members").Distinct().ToList();
+            var members = q.Body.L("Members");
             Check(q.Body.S("MyWxId").Length == 0 || device.Is("MyWxId", q.Body.S("MyWxId")), "微信号与设备不符");
             Check(members.Count >= 2, "群成员不能少于2人");
             var room = Store.Insert("chatrooms", new JObject { ["Imei"] = device.S("Imei"), ["MyWxId"] = device.S("MyWxId"), ["IsOwner"] = true, ["Notice"] = "" });
@@ -262,12 +262,13 @@ namespace Backend.Api
             return Ok(post);
         }
 
-        // Likes and comments others left on the account's posts, newest first (SnsCommentAndLikeResponseViewModel).
+        // Likes and comments others left on the account's posts, newest first (SnsCommentAndLikeResponseViewModel;
+        // a like has an empty CommentText, which the client HTML-encodes like a comment's).
         private static object CommentsAndLikes(Req q)
         {
             var my = q.Body.S("MyWxId");
             var items = Posts(my).SelectMany(p =>
-                p.Objs("Likelist").Where(l => !l.Is("LikeWxId", my)).Select(l => new JObject { ["FriendWxId"] = l.S("LikeWxId"), ["IsComment"] = false }.Set(l, "NickName", "FriendHeadMinImg", "TimesTamp"))
+                p.Objs("Likelist").Where(l => !l.Is("LikeWxId", my)).Select(l => new JObject { ["FriendWxId"] = l.S("LikeWxId"), ["IsComment"] = false, ["CommentText"] = "" }.Set(l, "NickName", "FriendHeadMinImg", "TimesTamp"))
                 .Concat(p.Objs("Commentlist").Where(c => !c.Is("CommentWxId", my)).Select(c => new JObject { ["FriendWxId"] = c.S("CommentWxId"), ["IsComment"] = true }.Set(c, "NickName", "FriendHeadMinImg", "CommentText", "TimesTamp")))
                 .Select(r =>
                 {
