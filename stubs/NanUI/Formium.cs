@@ -3,7 +3,8 @@
  * script box and an output box. A page call typed into the script box, such as
  * V8KeyWord.Change(3, true), runs the function registered on GlobalObject with those JSON literal
  * arguments and a callback; every callback result and every ExecuteJavascript text is written to
- * the output. Call makes the same call from code.
+ * the output (the box shows the first 10000 characters of a longer line: it is slow with long
+ * lines; Output still gets the whole line). Call makes the same call from code.
  */
 using Chromium.Remote;
 using Chromium.WebBrowser;
@@ -112,7 +113,7 @@ namespace NetDimension.NanUI
                 BeginInvoke((Action)(() => Write(line)));
                 return;
             }
-            output.AppendText(line + Environment.NewLine);
+            output.AppendText((line.Length > 10000 ? line.Substring(0, 10000) + "…" : line) + Environment.NewLine);
             Output?.Invoke(line);
         }
 

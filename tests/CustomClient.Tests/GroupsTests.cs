@@ -292,7 +292,12 @@ namespace CustomClient.Tests
 
         private static string PickToast(string call, string path) => Toast(() => Pick(call, path));
 
-        private static string Picked(string call, string path) => Session.Index.OutputOf(l => l.StartsWith(call + " →"), () => Pick(call, path));
+        private static string Picked(string call, string path)
+        {
+            var answer = Session.Index.Call(call);
+            Client.Pick(path);
+            return answer.Wait(Client.Timeout) ? answer.Result : null;
+        }
 
         private static string Mp4File(int seconds)
         {
@@ -312,8 +317,7 @@ namespace CustomClient.Tests
         public void OpenVideoFileAnswersAShortSmallVideoAsADataUrl()
         {
             var path = Mp4File(3);
-            var line = Picked("V8FriendsCircle.OpenVideoFile()", path);
-            Assert.Contains("data:video/mp4;base64," + Convert.ToBase64String(System.IO.File.ReadAllBytes(path)), line);
+            Assert.Equal("data:video/mp4;base64," + Convert.ToBase64String(System.IO.File.ReadAllBytes(path)), Picked("V8FriendsCircle.OpenVideoFile()", path));
             Assert.Equal("视频时长大于10秒钟", PickToast("V8FriendsCircle.OpenVideoFile()", Mp4File(11)));
             Assert.Equal("视频不允许超过10MB", PickToast("V8FriendsCircle.OpenVideoFile()", Sized("groups-big.mp4", 10485761)));
         }
@@ -321,8 +325,7 @@ namespace CustomClient.Tests
         [Fact]
         public void OpenArticleImageFileAnswersAnImageOfAtMost1MBAsADataUrl()
         {
-            var line = Picked("V8FriendsCircle.OpenArticleImageFile()", Sized("groups-small.png", 300));
-            Assert.Contains("data:image/png;base64," + Convert.ToBase64String(new byte[300]), line);
+            Assert.Equal("data:image/png;base64," + Convert.ToBase64String(new byte[1048576]), Picked("V8FriendsCircle.OpenArticleImageFile()", Sized("groups-1mb.png", 1048576)));
             Assert.Equal("图片不允许超过1MB", PickToast("V8FriendsCircle.OpenArticleImageFile()", Sized("groups-big.png", 1048577)));
         }
 
