@@ -53,11 +53,12 @@ namespace Backend.Api
             return Store.Rows("messages").Where(m => m.Is("MyWxId", myWxId) && m.Is("FriendWxId", friendWxId)).OrderBy(m => m.I("Id")).ToList();
         }
 
-        // MessageResponseViewModel (Context = the content) plus the stored members.
+        // MessageResponseViewModel (Context = the content, FileSize a number) plus the stored members.
         private static JObject MessageView(JObject m)
         {
             var view = (JObject)m.DeepClone();
             view["Context"] = m.S("Content");
+            view["FileSize"] = m.I("FileSize");
             return view;
         }
 
