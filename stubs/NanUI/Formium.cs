@@ -13,6 +13,7 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -89,6 +90,8 @@ namespace NetDimension.NanUI
                 });
                 var arguments = JArray.Parse("[" + match.Groups[3].Value + "]").Select(FromJson).Concat(new[] { callback }).ToArray();
                 var old = CfrV8Context.Swap(context);
+                var oldSync = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(new FormContext(this));
                 try
                 {
                     function.Invoke(arguments);
@@ -96,6 +99,7 @@ namespace NetDimension.NanUI
                 finally
                 {
                     CfrV8Context.Swap(old);
+                    SynchronizationContext.SetSynchronizationContext(oldSync);
                 }
             }
             catch (Exception ex)
@@ -114,6 +118,26 @@ namespace NetDimension.NanUI
             }
             output.AppendText(line + Environment.NewLine);
             Output?.Invoke(line);
+        }
+
+        // Resumes a page function after its await on this form's thread. Mono's own WinForms context
+        // posts to the first window thread of the process, which is gone once a program started
+        // before (in the tests) has ended.
+        private class FormContext : SynchronizationContext
+        {
+            private readonly Control form;
+
+            public FormContext(Control form)
+            {
+                this.form = form;
+            }
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                if (form.IsHandleCreated && !form.IsDisposed) form.BeginInvoke(d, state);
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         private static CfrV8Value FromJson(JToken token)
