@@ -271,7 +271,7 @@ namespace CustomClient.Tests
         public void GetAutioPlaysAnAmrMessageAsMp3AndStoresTheMp3AsItsContent()
         {
             var key = Guid.NewGuid().ToString("N") + ".amr";
-            var url = "http://127.0.0.1:5080/files/" + key;
+            var url = Url(key);
             var msg = Locked(() =>
             {
                 Server.Store.Files[key] = File.ReadAllBytes(Media(".amr", "-f lavfi -i sine=duration=2 -ar 8000 -ac 1"));
