@@ -16,14 +16,8 @@ namespace CustomClient.Tests
     /// Chat: sending, history, recording, quick messages, ban words, work-order messages and voice
     /// playback, through the page calls of the real main window against the backend stand-in.
     /// </summary>
-    public class ChatTests : IClassFixture<ChatTests.Closing>
+    public class ChatTests : IClassFixture<SessionClosing>
     {
-        // Closes the main window after these tests, so that the program's start returns.
-        public class Closing : IDisposable
-        {
-            public void Dispose() => Session.Stop();
-        }
-
         private const string Me = "wxid_me_a", Imei = "860000000000001";
         private readonly Index index = Session.Index;
         private readonly string friend = "wxid_t" + Guid.NewGuid().ToString("N").Substring(0, 8);

@@ -15,14 +15,8 @@ namespace CustomClient.Tests
     /// Group chats (V8Chatroom), group sending (V8GroupMsg) and moments (V8FriendsCircle) from the
     /// main window's page calls against the backend stand-in.
     /// </summary>
-    public class GroupsTests : IClassFixture<GroupsTests.Window>
+    public class GroupsTests : IClassFixture<SessionClosing>
     {
-        // Closes the main window after these tests, so that the runner can end.
-        public class Window : IDisposable
-        {
-            public void Dispose() => Session.Stop();
-        }
-
         private const string ImeiA = "860000000000001", ImeiB = "860000000000002";
 
         // A page call with the values as JSON literals; answers the callback's result.

@@ -1,5 +1,6 @@
 using Backend;
 using CustomClient.AppData;
+using System;
 using System.IO;
 using System.Threading;
 
@@ -48,5 +49,14 @@ namespace CustomClient.Tests
             Index._index = null;
             Login._login = null;
         }
+    }
+
+    /// <summary>
+    /// Closes the main window after a class's tests, so that the program's start returns and the
+    /// test run can end.
+    /// </summary>
+    public class SessionClosing : IDisposable
+    {
+        public void Dispose() => Session.Stop();
     }
 }
