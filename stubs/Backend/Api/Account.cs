@@ -29,7 +29,7 @@ namespace Backend.Api
             r["userdic/set"] = SetTimes;
             r["keyword/open"] = q => SetUser(q, "IsKeyWordOpen", true);
             r["keyword/close"] = q => SetUser(q, "IsKeyWordOpen", false);
-            r["keyword/change"] = q => Switch(q, "IsOpenKeyWord", d => d);
+            r["keyword/change"] = q => Switch(q, "IsOpenKeyWord", d => d.Set(q.Body, "IsOnline")); // keeps the operator's online state with the switch
             r["robot/get"] = q => Ok(Store.Rows("devices"));
             r["robot/change"] = q => Switch(q, "IsOpenRobot", d => d);
             r["replytemplate/get/device"] = q => Ok(Store.Rows("devices").Select(ReplyView));
