@@ -244,13 +244,16 @@ namespace CustomClient.Tests
         }
 
         [Fact]
-        public void OpenImgDownloadsTheImageIntoTheImageCache()
+        public void OpenImgDownloadsTheImageIntoTheImageCacheAndOpensItFromThere()
         {
             var index = Session.Index;
             var key = Guid.NewGuid().ToString("N") + ".png";
             Store.Files[key] = new byte[] { 1, 2, 3, 4 };
             index.Call("V8Utils.OpenImg('http://127.0.0.1:5080/files/" + key + "')");
             Assert.Equal(Store.Files[key], Client.Wait(() => File.Exists(App.ImgCacheFile + key) ? File.ReadAllBytes(App.ImgCacheFile + key) : null));
+            string result = null;
+            Assert.Equal("imgcache/" + key, Opened(() => result = index.CallBack("V8Utils.OpenImg('http://127.0.0.1:5080/files/" + key + "')"), "imgcache/" + key));
+            Assert.Equal("true", result);
         }
 
         [Fact]
