@@ -19,14 +19,8 @@ namespace CustomClient.Tests
     /// <summary>
     /// Settings, account, utilities, help and the per-device switches, from the main window's page.
     /// </summary>
-    public class AccountTests : IClassFixture<AccountTests.Closing>
+    public class AccountTests : IClassFixture<SessionClosing>
     {
-        // Closes the program after the last test, so that the runner's end does not abort its window thread.
-        public class Closing : IDisposable
-        {
-            public void Dispose() => Session.Stop();
-        }
-
         // The private half of the settings' RsaPublicKey: only the server (and this test) holds it.
         private const string PrivateKey = "<RSAKeyValue><Modulus>tvmhhKzmI/0zYv27i72B1MqO28oweMRxENqzvI/kvg9W1PskBhrK3ws6pcRldTulAjUPFOA3inZevxIZfkjS3umSTsGOJCTxgy6uexna8y0NHW+hUGdDxB3MUNYtchoW02Qodp+JTfL47Afmc5smI/wiYEBv3nYHyNH19Y8tQ6M=</Modulus><Exponent>AQAB</Exponent><P>86zGPgQHkikAimcal2aYAHgKDz/dp6dekyLV5xeJfyat+/DhxfusA+2OZDSLVwZ8DFLs6rLaPr8+vSSrqaHy8w==</P><Q>wDrimiSlNA9g1pzMlJEwkiL6yFMLWfIbj5q5grrUnMslKkPaFvtOBUN8UkNBE0Aro2Fe4+kamLxeVJO+Sdy4kQ==</Q><DP>KGPYDEmAs8JmG4rRhozz3wgGqtZsODDu5Tad/AsTuGbB6gPYeIep0JDczFFFU2x4vVY1fQWeVU4/6PweFCUK7w==</DP><DQ>rEUZRmKI2rrdYfdrL8ld6dkHPfeOOLFMGcnjblDYsRss10+vZuEX7oeoJmC3NPVRJj3guAbzGuXU857j7XWswQ==</DQ><InverseQ>uXVN4xNPL4dKzkCOmxCjA8OW6pde1PaP7VB4FtP/tj0k6CnE48Y6N7KCbGX6UugsNj3OAjXQ2DBb907imLSuFA==</InverseQ><D>ropqHNmhn2sE/cT0hlR76LRgmiDBJDKfeGhnU9Qfa33OYtQ+hORB6YoYo9A4yB/hQ73BaTSJRrerobBuSRzGqOVsp1+AvuHI0AoUUZB3RkiV1ggWlWNRkci/RptKNkQUn6p5OQop84nqdXDskOf6B+QQjcgXUZ9ALuvuyaH0ZoE=</D></RSAKeyValue>";
 
