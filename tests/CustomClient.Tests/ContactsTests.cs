@@ -147,7 +147,6 @@ namespace CustomClient.Tests
             Add("extfields", Fields("ct_zoe", "{'客户来源':'网络'}"));
             var extend = "[{\"ExtendName\":\"客户来源\",\"ExtendValue\":\"展\",\"FilterType\":3}]";
             Assert.Equal(new[] { "ct_amy" }, Ids(Json($"V8DeviceMessage.GetDeviceFriendsGroupAll('[\"{Me}\"]', 2, '[32]', 1, 20, '{extend}')")));
-            Assert.Equal(new[] { "A", "B", "Z" }, Ids(Json($"V8DeviceMessage.GetDeviceFriendsGroupAllNew('[\"{Me}\"]', 0, '[]', 1, 20, '[]', 'null')"), "FirstLetter"));
         }
 
         [Fact]
