@@ -61,6 +61,19 @@ namespace CustomClient.Tests
             }
         }
 
+        // A file's bytes once its download has ended; the download holds it open until then.
+        private static byte[] Downloaded(string path)
+        {
+            try
+            {
+                return File.ReadAllBytes(path);
+            }
+            catch (IOException)
+            {
+                return null;
+            }
+        }
+
         // The log record the fire-and-forget audit call leaves.
         private static JObject Log(string value) => Client.Wait(() => Store.Rows("logs").ToList().FirstOrDefault(l => l.Is("ActionValue", value)));
 
@@ -244,7 +257,7 @@ namespace CustomClient.Tests
             var key = Guid.NewGuid().ToString("N") + ".png";
             Store.Files[key] = new byte[] { 1, 2, 3, 4 };
             index.Call("V8Utils.OpenImg('http://127.0.0.1:5080/files/" + key + "')");
-            Assert.Equal(Store.Files[key], Client.Wait(() => File.Exists(App.ImgCacheFile + key) ? File.ReadAllBytes(App.ImgCacheFile + key) : null));
+            Assert.Equal(Store.Files[key], Client.Wait(() => Downloaded(App.ImgCacheFile + key)));
             string result = null;
             Assert.Equal("imgcache/" + key, Opened(() => result = index.CallBack("V8Utils.OpenImg('http://127.0.0.1:5080/files/" + key + "')"), "imgcache/" + key));
             Assert.Equal("true", result);
