@@ -57,8 +57,6 @@ namespace NetDimension.NanUI
         /// </summary>
         public event Action<string> Output;
 
-        public string OutputText => output.Text;
-
         public void ExecuteJavascript(string code)
         {
             Write(code);

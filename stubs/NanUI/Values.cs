@@ -64,10 +64,6 @@ namespace Chromium.Remote
 
         public bool IsFunction => function != null;
 
-        public bool IsString => value is string;
-
-        public bool IsObject => value is Dictionary<string, CfrV8Value>;
-
         /// <summary>
         /// The text of a string value; other values read as an empty string, as in the browser.
         /// </summary>

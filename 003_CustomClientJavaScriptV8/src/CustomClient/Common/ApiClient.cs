@@ -20,12 +20,12 @@ namespace CustomClient.Common
 
         public ApiReceiveMsg Get(string url)
         {
-            return Receive(() => Send(url, "GET", null));
+            return Receive(url, () => JsonConvert.DeserializeObject<ApiServerMsg>(Send(url, "GET", null)));
         }
 
         public ApiReceiveMsg Post(string url, object body)
         {
-            return Receive(() => Send(url, "POST", JsonConvert.SerializeObject(body)));
+            return Receive(url, () => JsonConvert.DeserializeObject<ApiServerMsg>(Send(url, "POST", JsonConvert.SerializeObject(body))));
         }
 
         /// <summary>
@@ -33,19 +33,14 @@ namespace CustomClient.Common
         /// </summary>
         public ApiReceiveMsg ProtobufGet(string url)
         {
-            try
+            return Receive(url, () =>
             {
                 using (var response = Request(url, "GET", null).GetResponse())
                 {
                     var model = ProtoBuf.Serializer.Deserialize<ApiServerMsgModel>(response.GetResponseStream());
-                    return new ApiReceiveMsg { ServerMsg = new ApiServerMsg { Success = model.Success, Context = model.Context } };
+                    return new ApiServerMsg { Success = model.Success, Context = model.Context };
                 }
-            }
-            catch (Exception ex)
-            {
-                MyLog.LogE(url + " " + ex.Message);
-                return new ApiReceiveMsg();
-            }
+            });
         }
 
         /// <summary>
@@ -56,15 +51,15 @@ namespace CustomClient.Common
             return Send(url, "GET", null);
         }
 
-        private static ApiReceiveMsg Receive(Func<string> call)
+        private static ApiReceiveMsg Receive(string url, Func<ApiServerMsg> call)
         {
             try
             {
-                return new ApiReceiveMsg { ServerMsg = JsonConvert.DeserializeObject<ApiServerMsg>(call()) };
+                return new ApiReceiveMsg { ServerMsg = call() };
             }
             catch (Exception ex)
             {
-                MyLog.LogE(ex.Message);
+                MyLog.LogE(url + " " + ex.Message);
                 return new ApiReceiveMsg();
             }
         }
