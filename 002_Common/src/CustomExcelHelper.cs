@@ -68,8 +68,8 @@ namespace Common
         {
             #region 参数检查
 
-            // Writes one sheet, "Sheet1", with the stock-in and stock-out counts in row 0, then
-            // streams it to the current response. Records must be non-null and headers non-empty;
+            // Writes "Sheet1", with the stock-in and stock-out counts in row 0, and a new sheet
+            // every RowPerSheet records, then streams the workbook to the current response. Records must be non-null and headers non-empty;
             // an empty record list is allowed.
             if (records == null)
             {
@@ -97,7 +97,7 @@ namespace Common
             ICellStyle numberStyle = GetCellStyle(workbook, ExcelStyle.Number);
             ICellStyle decimalStyle = GetCellStyle(workbook, ExcelStyle.Decimal);
 
-            // Without HeaderText, row 0 holds the counts, row 1 stays blank, headers go in row 2,
+            // Row 0 holds the counts, row 1 holds HeaderText or stays blank, headers go in row 2,
             // and record r goes in row r % RowPerSheet + 3. For example, record 5 lands in row 8.
             sheet = workbook.CreateSheet("Sheet1");
 
@@ -120,17 +120,18 @@ namespace Common
                 IRow row = null;
                 if (r % RowPerSheet == 0)//表头
                 {
+                    if (r > 0)
+                        sheet = workbook.CreateSheet("Sheet" + (r / RowPerSheet + 1));
                     if (!String.IsNullOrEmpty(HeaderText))
                     {
-                        // With HeaderText set, the title goes in row 0 and is merged across all
-                        // header columns. Headers then go in row 1 and data starts at row 2.
-                        cellLength = 1;
-                        IRow firstRow = sheet.CreateRow(0);//sheet名称（报表标题行）
+                        // With HeaderText set, the title goes in row 1 and is merged across all
+                        // header columns.
+                        IRow firstRow = sheet.CreateRow(1);//sheet名称（报表标题行）
                         firstRow.HeightInPoints = 25;
                         firstRow.CreateCell(0).SetCellValue(HeaderText);//创建一个单元格
                         firstRow.GetCell(0).CellStyle = headStyle;//设置单元格样式
                                                                   //Cell合并
-                        sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, headers.Count - 1));//合并指定的单元格
+                        sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, headers.Count - 1));//合并指定的单元格
                     }
                     row = sheet.CreateRow(cellLength);//字段名称表头
                     for (int i = 0; i < headers.Count; i++)
@@ -189,10 +190,8 @@ namespace Common
                                     case "System.Int32":
                                     case "System.Int64":
                                     case "System.Byte":
-                                        int intV = 0;
-                                        // Every listed integer type goes through Int32, so an
-                                        // Int64 value outside the Int32 range parses as 0.
-                                        Int32.TryParse(strValue, out intV);
+                                        long intV = 0;
+                                        Int64.TryParse(strValue, out intV);
                                         cell.SetCellValue(intV);
 
                                         cell.CellStyle = numberStyle;
@@ -277,8 +276,8 @@ namespace Common
         }
 
         /// <summary>
-        /// Unlike ExportProductList, there is no counts row, and a new sheet starts every
-        /// RowPerSheet records. Returns the result of uploading the saved file.
+        /// Unlike ExportProductList, there is no counts row. A new sheet starts every RowPerSheet
+        /// records. Returns the result of uploading the saved file.
         /// </summary>
         public string ExportForQiNiu<T>(IList<T> records, IList<DataExport.ExportColumn> headers, string fileName = null)
         {
@@ -382,8 +381,8 @@ namespace Common
                                     case "System.Int32":
                                     case "System.Int64":
                                     case "System.Byte":
-                                        int intV = 0;
-                                        Int32.TryParse(strValue, out intV);
+                                        long intV = 0;
+                                        Int64.TryParse(strValue, out intV);
                                         cell.SetCellValue(intV);
 
                                         cell.CellStyle = numberStyle;

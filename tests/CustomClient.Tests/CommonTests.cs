@@ -30,7 +30,7 @@ namespace CustomClient.Tests
         public class Row
         {
             public string Name { get; set; }
-            public int Count { get; set; }
+            public long Count { get; set; }
         }
 
         private static readonly List<DataExport.ExportColumn> Headers = new List<DataExport.ExportColumn>
@@ -39,7 +39,14 @@ namespace CustomClient.Tests
             new DataExport.ExportColumn { text = "数量", dataIndex = "Count" }
         };
 
-        private static readonly List<Row> Rows = new List<Row> { new Row { Name = "手机", Count = 3 } };
+        private static readonly List<Row> Rows = new List<Row>
+        {
+            new Row { Name = "手机", Count = 3 },
+            new Row { Name = "平板", Count = 5000000000 },
+            new Row { Name = "电脑", Count = 1 },
+            new Row { Name = "耳机", Count = 2 },
+            new Row { Name = "音箱", Count = 4 }
+        };
 
         [Fact]
         public void QrCodeGenerateDecodesBackToItsText()
@@ -80,7 +87,7 @@ namespace CustomClient.Tests
         }
 
         [Fact]
-        public void ExportProductListWritesTheSheetToTheResponse()
+        public void ExportProductListWritesEveryRecordTheCountsAndTheTitleToTheResponse()
         {
             // The web host gets a domain of its own: once a request runs, its settings replace the
             // program's for the whole domain.
@@ -91,12 +98,21 @@ namespace CustomClient.Tests
                 var response = host.Export();
                 Assert.Contains("application/vnd.ms-excel", response.Item1);
                 Assert.Contains("filename=%e5%ba%93%e5%ad%98.xls", response.Item1);
-                var sheet = new HSSFWorkbook(new MemoryStream(response.Item2)).GetSheet("Sheet1");
+                // Two records a sheet: five records fill three sheets, each with its title and headers.
+                var workbook = new HSSFWorkbook(new MemoryStream(response.Item2));
+                var sheet = workbook.GetSheet("Sheet1");
                 Assert.Equal(7, sheet.GetRow(0).GetCell(1).NumericCellValue);
                 Assert.Equal(2, sheet.GetRow(0).GetCell(3).NumericCellValue);
-                Assert.Equal("名称", sheet.GetRow(2).GetCell(0).StringCellValue);
-                Assert.Equal("手机", sheet.GetRow(3).GetCell(0).StringCellValue);
-                Assert.Equal(3, sheet.GetRow(3).GetCell(1).NumericCellValue);
+                Assert.Equal(3, workbook.NumberOfSheets);
+                var rows = Enumerable.Range(0, 3).Select(workbook.GetSheetAt)
+                    .SelectMany(s => new[] { s.GetRow(3), s.GetRow(4) }).Where(r => r != null).ToList();
+                Assert.Equal(Rows.Select(r => r.Name), rows.Select(r => r.GetCell(0).StringCellValue));
+                Assert.Equal(Rows.Select(r => (double)r.Count), rows.Select(r => r.GetCell(1).NumericCellValue));
+                Assert.All(Enumerable.Range(0, 3).Select(workbook.GetSheetAt), s =>
+                {
+                    Assert.Equal("库存报表", s.GetRow(1).GetCell(0).StringCellValue);
+                    Assert.Equal("名称", s.GetRow(2).GetCell(0).StringCellValue);
+                });
             }
             finally
             {
@@ -113,7 +129,7 @@ namespace CustomClient.Tests
                 HttpContext.Current = context;
                 try
                 {
-                    new CustomExcelHelper().ExportProductList(Rows, Headers, 7, 2, "库存");
+                    new CustomExcelHelper { RowPerSheet = 2, HeaderText = "库存报表" }.ExportProductList(Rows, Headers, 7, 2, "库存");
                     // The web host flushes the response when the request ends.
                     context.Response.Flush();
                 }
@@ -138,6 +154,7 @@ namespace CustomClient.Tests
                 var sheet = new HSSFWorkbook(new MemoryStream(Backend.Server.Store.Files[key])).GetSheetAt(0);
                 Assert.Equal("报表", sheet.GetRow(0).GetCell(0).StringCellValue);
                 Assert.Equal("手机", sheet.GetRow(2).GetCell(0).StringCellValue);
+                Assert.Equal(5000000000, sheet.GetRow(3).GetCell(1).NumericCellValue);
                 var local = Path.GetTempFileName();
                 Assert.True(QiNiuProvider.DownloadFile(url, local));
                 Assert.Equal(Backend.Server.Store.Files[key], File.ReadAllBytes(local));
