@@ -197,6 +197,23 @@ namespace CustomClient.Tests
         }
 
         [Fact]
+        public void GetVersonAnswersTheInstalledVersionOrTheFirstOne()
+        {
+            var index = Session.Index;
+            File.Delete(Local.VerName);
+            Assert.Equal("1.0.0.1", index.CallBack("V8Utils.GetVerson()"));
+            File.WriteAllText(Local.VerName, "1.0.0.9");
+            try
+            {
+                Assert.Equal("1.0.0.9", index.CallBack("V8Utils.GetVerson()"));
+            }
+            finally
+            {
+                File.Delete(Local.VerName);
+            }
+        }
+
+        [Fact]
         public void CallBackSocketInitReconnectsAClosedSocketAndGetHeartAnswers()
         {
             var index = Session.Index;

@@ -263,6 +263,16 @@ namespace CustomClient.Tests
         }
 
         [Fact]
+        public void BlacklistByWxIdCountsEveryOperatorsEntryForThatFriend()
+        {
+            Assert.Equal("True", Call("V8BlackList.SaveBlackListByWechatId('ct_bob', 42)"));
+            Add("blacklists", new JObject { ["FriendWxId"] = "ct_bob", ["UserName"] = "other", ["LabelId"] = 42 });
+            var entry = Json("V8BlackList.GetBlackListByWxId('ct_bob')").Single();
+            Assert.Equal(new[] { "广告", "2" }, new[] { (string)entry["LabelContent"], (string)entry["CountLabel"] });
+            Assert.Empty(Json("V8BlackList.GetBlackListByWxId('ct_amy')"));
+        }
+
+        [Fact]
         public void FollowCircleIsSwitchedAndItsFriendsSaved()
         {
             Assert.Equal("True", Call($"V8FollowCircle.Set('{Imei}', true)"));

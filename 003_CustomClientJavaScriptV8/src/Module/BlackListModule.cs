@@ -24,9 +24,10 @@ namespace CustomClient.JavaScriptV8.Module
     {
         public void Register(JSObject @object)
         {
-            // All four registered functions are added to this one V8BlackList object.
+            // All five registered functions are added to this one V8BlackList object.
             var blacklist = @object.AddObject("V8BlackList");
             GetBlacklist_Lable(blacklist);
+            GetBlacklist_ByWxId(blacklist);
             Save_BlackListByWechat_Id(blacklist);
             Get_Blacklist_By_WechatUserId(blacklist);
             Delete_BlackList_ByWechatId(blacklist);

@@ -41,6 +41,7 @@ namespace CustomClient.JavaScriptV8.Module
             OpenMessageMerge(val);
             OpenChatroomAdd(val);
             GetAutio(val);
+            GetVerson(val);
         }
 
         private void OpenMap(JSObject jfunc)
