@@ -69,8 +69,8 @@ namespace Common
             #region 参数检查
 
             // Writes "Sheet1", with the stock-in and stock-out counts in row 0, and a new sheet
-            // every RowPerSheet records, then streams the workbook to the current response. Records must be non-null and headers non-empty;
-            // an empty record list is allowed.
+            // every RowPerSheet records, then streams the workbook to the current response.
+            // Records must be non-null and headers non-empty; an empty record list is allowed.
             if (records == null)
             {
                 throw new ArgumentNullException("records");
