@@ -101,6 +101,9 @@ namespace CustomClient.Tests
         /// </summary>
         public static void Pick(string path, int ms = Timeout)
         {
+            // Mono's file dialog opens in the desktop folder and stops with a message box where
+            // that folder is missing, as on a fresh machine.
+            System.IO.Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop));
             var form = Wait(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible), ms);
             var dialog = form.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             form.Invoke((Action)(() =>
