@@ -33,7 +33,7 @@ namespace Common
 
             var img = w.Write(text);
             var ms = new MemoryStream();
-            img.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
+            img.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
             var result = new byte[ms.Length];
             // Save leaves the stream positioned at its end, so it must be rewound, or Read returns
             // no bytes.

@@ -56,6 +56,7 @@ namespace CustomClient.Tests
             var bytes = Convert.FromBase64String(uri.Substring("data:image/png;base64,".Length));
             using (var bmp = new Bitmap(new MemoryStream(bytes)))
             {
+                Assert.Equal(System.Drawing.Imaging.ImageFormat.Png, bmp.RawFormat);
                 var reader = new BarcodeReader();
                 reader.Options.CharacterSet = "UTF-8";
                 Assert.Equal("客服 https://127.0.0.1/a", reader.Decode(bmp).Text);
