@@ -24,7 +24,7 @@ namespace Model.Response
     /// </summary>
     public class LablesGroupAndLablesResponseViewModel
     {
-        private List<LablesGroupAndLables> GroupsData { get; set; }
+        public List<LablesGroupAndLables> GroupsData { get; set; }
     }
     public class LablesGroupAndLables
     {

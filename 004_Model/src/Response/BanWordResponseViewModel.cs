@@ -35,31 +35,31 @@ namespace Model.Response
         /// <summary>
         /// 企业账号
         /// </summary>
-        public int UserChName { get; set; }
+        public string UserChName { get; set; }
         /// <summary>
         /// 触发企业微信id
         /// </summary>
-        public int TriggerWxId { get; set; }
+        public string TriggerWxId { get; set; }
         /// <summary>
         /// 触发企业微信名称
         /// </summary>
-        public int TriggerWxName { get; set; }
+        public string TriggerWxName { get; set; }
         /// <summary>
         /// 发言好友微信id
         /// </summary>
-        public int SendFansWxId { get; set; }
+        public string SendFansWxId { get; set; }
         /// <summary>
         /// 发言好友微信名称
         /// </summary>
-        public int SendFansWxName { get; set; }
+        public string SendFansWxName { get; set; }
         /// <summary>
         /// 触发违禁词
         /// </summary>
-        public int TriggerBanWord { get; set; }
+        public string TriggerBanWord { get; set; }
         /// <summary>
         /// 聊天内容
         /// </summary>
-        public int TriggerContext { get; set; }
+        public string TriggerContext { get; set; }
 
     }
     public class BanWordUseDetailsResponseViewModel
