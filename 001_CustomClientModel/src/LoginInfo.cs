@@ -1,6 +1,8 @@
 using Model.Response;
 using System;
 using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Text;
 
 namespace CustomClient.Model
 {
@@ -30,9 +32,19 @@ namespace CustomClient.Model
         public string UserName { get; set; }
 
         /// <summary>
-        /// Stored as given, with no hashing or encryption here.
+        /// Encrypted for the current Windows user (Protect); Unprotect gives the password back.
         /// </summary>
         public string UserPwd { get; set; }
+
+        public static string Protect(string pwd)
+        {
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pwd), null, DataProtectionScope.CurrentUser));
+        }
+
+        public static string Unprotect(string userPwd)
+        {
+            return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(userPwd), null, DataProtectionScope.CurrentUser));
+        }
 
         /// <summary>
         /// 记住密码状态  true 记住密码

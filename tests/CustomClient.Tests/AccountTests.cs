@@ -98,7 +98,7 @@ namespace CustomClient.Tests
         {
             var index = Session.Index;
             User["Password"] = "abc12345";
-            FileHelper.SetFileStr(Local.Login, JsonConvert.SerializeObject(new UserAutoLoginInfo { UserName = "operator", UserPwd = "abc12345" }));
+            FileHelper.SetFileStr(Local.Login, JsonConvert.SerializeObject(new UserAutoLoginInfo { UserName = "operator", UserPwd = UserAutoLoginInfo.Protect("abc12345") }));
             index.Call("V8Setting.ShowPassword()");
             var window = Shown<ChangePwd>();
             string result = null;
@@ -106,7 +106,8 @@ namespace CustomClient.Tests
             Assert.Equal("JsToast(true, \"密码修改成功\");", toast);
             Assert.True((bool)Json(result)["Success"]);
             Assert.Equal("new2pass", User.S("Password"));
-            Assert.Equal("new2pass", JsonConvert.DeserializeObject<UserAutoLoginInfo>(File.ReadAllText(Local.Login)).UserPwd);
+            Assert.DoesNotContain("new2pass", File.ReadAllText(Local.Login));
+            Assert.Equal("new2pass", UserAutoLoginInfo.Unprotect(JsonConvert.DeserializeObject<UserAutoLoginInfo>(File.ReadAllText(Local.Login)).UserPwd));
             Client.Wait(() => !window.Visible);
         }
 
@@ -115,7 +116,7 @@ namespace CustomClient.Tests
         {
             var index = Session.Index;
             User["Password"] = "abc12345";
-            FileHelper.SetFileStr(Local.Login, JsonConvert.SerializeObject(new UserAutoLoginInfo { UserName = "operator", UserPwd = "abc12345" }));
+            FileHelper.SetFileStr(Local.Login, JsonConvert.SerializeObject(new UserAutoLoginInfo { UserName = "operator", UserPwd = UserAutoLoginInfo.Protect("abc12345") }));
             Func<string, string> refusal = call => (string)Json(index.CallBack("V8Setting.ChangeOldPwd(" + call + ")"))["ErrContext"];
             Assert.Equal("两次密码不一致", refusal("'abc12345', 'new2pass', 'new2pasz'"));
             Assert.Equal("旧密码输入错误", refusal("'abc12346', 'new2pass', 'new2pass'"));

@@ -192,10 +192,11 @@ namespace CustomClient.Tests
             index.CallBack(Js("V8Message.SendMsgText", Me, friend, "first", Imei, ""));
             index.CallBack(Js("V8Message.SendMsgText", Me, friend, "<second>", Imei, ""));
             Sent(2);
+            Locked(() => Server.Store.Insert("messages", new JObject { ["MyWxId"] = Me, ["FriendWxId"] = friend, ["Type"] = 4, ["Pos"] = 2, ["Content"] = "<b>@amy</b>" }));
             var page = JArray.Parse(index.CallBack(Js("V8Message.PageShowMore", 0, Me, friend))).Cast<JObject>().ToList();
-            Assert.Equal(new[] { "&lt;second&gt;", "first" }, page.Select(m => m.S("Context")));
-            Assert.All(page, m => Assert.Equal("1", m.S("Pos")));
-            var older = JArray.Parse(index.CallBack(Js("V8Message.PageShowMore", page[0].I("Id"), Me, friend)));
+            Assert.Equal(new[] { "&lt;b&gt;@amy&lt;/b&gt;", "&lt;second&gt;", "first" }, page.Select(m => m.S("Context")));
+            Assert.Equal(new[] { "2", "1", "1" }, page.Select(m => m.S("Pos")));
+            var older = JArray.Parse(index.CallBack(Js("V8Message.PageShowMore", page[1].I("Id"), Me, friend)));
             Assert.Equal("first", ((JObject)older.Single()).S("Context"));
         }
 
@@ -231,6 +232,7 @@ namespace CustomClient.Tests
             Assert.Equal("文字", stored[0]);
             Assert.Equal(png, Stored(stored[1]));
             Assert.Equal(new byte[] { 0, 1, 2 }, Stored(stored[2]));
+            Assert.Equal("False", index.CallBack(Js("V8QuickMsg.SaveMsg", 0, "坏图", group.I("Id"), Json(new[] { new { Type = 1, Context = "data:image/png;base64,%%" } }))));
             Assert.Equal("True", index.CallBack(Js("V8QuickMsg.DelMsg", saved.I("Id"))));
             Assert.DoesNotContain(Locked(() => Server.Store.Rows("quickmsgs").ToList()), m => m.I("Id") == saved.I("Id"));
         }

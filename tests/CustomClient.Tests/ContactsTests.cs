@@ -203,6 +203,17 @@ namespace CustomClient.Tests
             Assert.Equal("false", Call($"V8NoDisturbFriend.SetIsNoDisturb('{Me}', 'ct_none', true)"));
             Assert.StartsWith("插入失败", Call("V8CompanyExtend.SetExtendField('{\"mywxid\":\"wxid_ct\",\"客户来源\":\"ct_x\"}')"));
             Assert.Empty(Rows("extendchanges", r => r.S("PostData").Contains("ct_")));
+            Server.Stop(); // the extend-field service and the web API cannot be reached
+            try
+            {
+                Assert.Equal("", Call("V8CompanyExtend.SetExtendField('{\"wxid\":\"ct_amy\",\"客户来源\":\"展会\"}')"));
+                Assert.Equal("", Call($"V8CompanyExtend.GetCompanyExtendField('ct_amy', '{Me}', 1001)"));
+            }
+            finally
+            {
+                Server.Start();
+                Session.Stop();
+            }
         }
 
         [Fact]
@@ -308,7 +319,7 @@ namespace CustomClient.Tests
         public void ExtendFieldsAreListedAndSavedThroughTheService()
         {
             Assert.Equal(Rows("extends", e => e.I("CompanyId") == 1001).Select(e => e.S("ExtendName")), Ids(Json("V8CompanyExtend.GetCompanyExtend()"), "ExtendName"));
-            var post = "{\"wxid\":\"ct_amy\",\"mywxid\":\"wxid_ct\",\"companyid\":\"1001\",\"客户来源\":\"展会\"}";
+            var post = "{\"wxid\":\"ct_amy\",\"mywxid\":\"wxid_ct\",\"companyid\":\"1001\",\"客户来源\":\"展会\",\"备注\":\"3#楼 老客户&转介绍+1\"}";
             Assert.Equal("插入成功", Call($"V8CompanyExtend.SetExtendField('{post}')"));
             Assert.Equal("展会", Rows("extfields", r => r.S("wxid") == "ct_amy").Single()["fields"]["客户来源"]);
             Assert.Equal(post, Rows("extendchanges", r => r.S("PostData").Contains("ct_amy")).Single().S("PostData"));

@@ -159,6 +159,10 @@ namespace CustomClient.Tests
             Assert.EndsWith(".mp4", saved[3].S("Context"));
             Assert.Equal(Mp4, File(saved[3].S("Context")));
             Assert.Equal("\"无群数据\"", Call("V8GroupMsg.SaveMsg", Json(msgs), 1, ""));
+            var count = Server.Store.Rows("groupmsgs").Count;
+            var broken = new[] { new { Type = 3, Context = "data:video/mp4;base64,%%", Explain = "" } };
+            Assert.False(int.TryParse(JsonConvert.DeserializeObject<string>(Call("V8GroupMsg.SaveMsg", Json(broken), 2, Json(chats))), out _));
+            Assert.Equal(count, Server.Store.Rows("groupmsgs").Count);
         }
 
         [Fact]

@@ -43,7 +43,16 @@ namespace CustomClient.Tests
         public void StartWithAnotherVersionSavesItAndRunsTheUpdater()
         {
             Server.Store.VersionName = "1.0.0.2";
-            Assert.True(Client.Start().Join(Client.Timeout));
+            var cwd = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(Path.GetTempPath()); // started from another folder, as by a shortcut
+            try
+            {
+                Assert.True(Client.Start().Join(Client.Timeout));
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(cwd);
+            }
             Assert.Null(Login._login);
             Assert.Equal("1.0.0.2", JsonConvert.DeserializeObject<global::Model.Response.VersionResponseViewModel>(File.ReadAllText(Local.VernameServer)).Name);
             Assert.True(Client.Wait(() => FileHelper.GetFileStr(Local.VerName) == "1.0.0.2"));
@@ -61,8 +70,9 @@ namespace CustomClient.Tests
             Assert.Equal("客服小王", App.UserCnName);
             Assert.True(System.Guid.TryParse(LoginInfo.Token, out _));
             Assert.Contains("operator", Server.Store.Logins);
+            Assert.DoesNotContain("abc12345", File.ReadAllText(Local.Login));
             var saved = JsonConvert.DeserializeObject<UserAutoLoginInfo>(File.ReadAllText(Local.Login));
-            Assert.Equal(new[] { "operator", "abc12345" }, new[] { saved.UserName, saved.UserPwd });
+            Assert.Equal(new[] { "operator", "abc12345" }, new[] { saved.UserName, UserAutoLoginInfo.Unprotect(saved.UserPwd) });
             Assert.True(saved.RemloginStatus);
             Assert.Equal(new[] { "违禁", "refund-scam" }, App.BanWords.Select(w => w.Context));
             Assert.Equal(Cowboy.Sockets.TcpSocketConnectionState.Connected, SocketClient._client.State);

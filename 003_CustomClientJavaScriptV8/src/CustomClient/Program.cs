@@ -120,9 +120,7 @@ namespace CustomClient
                     // The updater reads the saved server details, so they must be written before
                     // it starts.
                     FileHelper.SetFileStr(AppData.Local.VernameServer, JsonConvert.SerializeObject(data));
-                    // The path is resolved against the current working directory, not
-                    // Application.StartupPath.
-                    Process.Start(Directory.GetCurrentDirectory() + "/CustomClient.Update.exe");
+                    Process.Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CustomClient.Update.exe"));
 
                     // The list includes the current process, so this call can end the app. Older
                     // instances are killed first because the list is ordered by start time.

@@ -3,8 +3,8 @@
  * fields. Each handler takes the first function argument as its callback, does the HTTP work on a
  * background task, and then returns a string through V8CallBack. Field definitions come from the
  * web API under extend/get. Stored values come from a separate service whose base address is the
- * ExtendField app setting, and GetCompanyExtendField joins the two by field name. When an
- * exception occurs, it is logged and the callback is never called.
+ * ExtendField app setting, and GetCompanyExtendField joins the two by field name. When a call to
+ * that service or its reply fails, the exception is logged and the callback gets an empty text.
  */
 using Chromium.WebBrowser;
 using System;
@@ -46,14 +46,14 @@ namespace CustomClient.JavaScriptV8.Module
         {
             jfunc.AddFunction("GetExtendField").Execute += new CfrV8HandlerExecuteEventHandler(async (sender, args) =>
             {
+                var v8Context = CfrV8Context.GetCurrentContext();
+                // The callback is the first argument that is a function, wherever it sits, so
+                // the data arguments keep fixed positions ahead of it.
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                 try
                 {
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    // The callback is the first argument that is a function, wherever it sits, so
-                    // the data arguments keep fixed positions ahead of it.
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     // The arguments are positional: contact id, own id, then company id. A call
-                    // with fewer than three arguments throws, and the exception is only logged.
+                    // with fewer than three arguments throws, and the page gets an empty text.
                     string result = ""; string wxid = args.Arguments[0].StringValue; string mywxid = args.Arguments[1].StringValue;
                     int companyid = args.Arguments[2].IntValue;
                     await Task.Factory.StartNew(() =>
@@ -68,6 +68,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception e)
                 {
                     MyLog.LogE(ErrorUtils.GetExceptionMsg(e, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, "");
                 }
             }
             );
@@ -82,12 +83,12 @@ namespace CustomClient.JavaScriptV8.Module
         {
             jfunc.AddFunction("SetExtendField").Execute += new CfrV8HandlerExecuteEventHandler(async (sender, args) =>
             {
+                // The context is read before the await so that the callback later runs against
+                // the page context that made the call.
+                var v8Context = CfrV8Context.GetCurrentContext();
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                 try
                 {
-                    // The context is read before the await so that the callback later runs against
-                    // the page context that made the call.
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     // The first argument is the JSON body, already serialized to a string by the
                     // page.
                     string postData = args.Arguments[0].StringValue; string result = "";
@@ -98,9 +99,9 @@ namespace CustomClient.JavaScriptV8.Module
                         // Any other reply text still reaches the page, but no notice is sent.
                         if (result == "插入成功")
                         {
-                            // The same JSON also goes into the query string of this request, and
-                            // its response is discarded.
-                            var response = ApiClient.Instance.Get(App.WebApiPath + "extend/save/change?postData=" + postData);
+                            // The same JSON, escaped, also goes into the query string of this
+                            // request, and its response is discarded.
+                            var response = ApiClient.Instance.Get(App.WebApiPath + "extend/save/change?postData=" + Uri.EscapeDataString(postData));
 
                         }
 
@@ -111,6 +112,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception e)
                 {
                     MyLog.LogE(ErrorUtils.GetExceptionMsg(e, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, "");
                 }
             }
             );
@@ -155,10 +157,10 @@ namespace CustomClient.JavaScriptV8.Module
         {
             jfunc.AddFunction("GetCompanyExtendField").Execute += new CfrV8HandlerExecuteEventHandler(async (sender, args) =>
             {
+                var v8Context = CfrV8Context.GetCurrentContext();
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                 try
                 {
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     // This request runs on the handler's own thread before the await, unlike the
                     // value lookup below.
                     string data = JsonConvert.SerializeObject((ApiClient.Instance.Get(App.WebApiPath + "extend/get")).ServerMsg.Context);//获取当前登录账号绑定的企业号列表下的夹带参数
@@ -170,7 +172,7 @@ namespace CustomClient.JavaScriptV8.Module
                     {
                         result = ApiClient.Instance.GetNodeJs(BaseClass.ConvertToString(ConfigHelper.GetAppConfig("ExtendField")) + $"field?wxid=" + wxid + "&mywxid=" + mywxid + "&companyid=" + companyid);   //拼接value值
                         // The reply must be a JSON object. Otherwise Parse throws, and the page
-                        // gets no callback.
+                        // gets an empty text.
                         JObject jsonField = JObject.Parse(result);
                         foreach (CompanyExtendShowResponseViewModel item in extends)
                         {
@@ -187,6 +189,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception e)
                 {
                     MyLog.LogE(ErrorUtils.GetExceptionMsg(e, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, "");
                 }
             }
             );
@@ -216,8 +219,8 @@ namespace CustomClient.JavaScriptV8.Module
                 reqStream.Write(data, 0, data.Length);
                 reqStream.Close();
             }
-            // A non-success status throws WebException here, so the caller's catch logs it instead
-            // of returning a body.
+            // A non-success status throws WebException here, so the caller's catch logs it and the
+            // page gets an empty text instead of a body.
             HttpWebResponse resp = (HttpWebResponse)req.GetResponse();
 
 

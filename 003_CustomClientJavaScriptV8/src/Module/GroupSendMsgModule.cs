@@ -277,10 +277,10 @@ namespace CustomClient.JavaScriptV8.Module
             // chat targets, followed somewhere by the callback.
             jfunc.AddFunction("SaveMsg").Execute += async (sender, args) =>
             {
+                var v8Context = CfrV8Context.GetCurrentContext();
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                 try
                 {
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     var quickMsg = args.Arguments[0].StringValue;
                     // Forwarded unchanged as the request's Type.
                     var Type = args.Arguments[1].IntValue;
@@ -363,6 +363,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception ex)
                 {
                     MyLog.LogE(ErrorUtils.GetExceptionMsg(ex, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(ex.Message));
                 }
             };
         }
@@ -378,10 +379,10 @@ namespace CustomClient.JavaScriptV8.Module
             // endpoint.
             jfunc.AddFunction("EditAgain").Execute += async (sender, args) =>
             {
+                var v8Context = CfrV8Context.GetCurrentContext();
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                 try
                 {
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     var quickMsg = args.Arguments[0].StringValue;
                     // Read with BoolValue, so the page must pass a real boolean here rather than a
                     // string.
@@ -439,6 +440,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception ex)
                 {
                     MyLog.LogE(ErrorUtils.GetExceptionMsg(ex, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(ex.Message));
                 }
             };
         }

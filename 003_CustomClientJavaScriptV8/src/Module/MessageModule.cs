@@ -54,9 +54,9 @@ namespace CustomClient.JavaScriptV8.Module
         //录音消息存储字段
         private string _RecordMyWxid = "";
         /// <summary>
-        /// Set by StartRecord and read by EndRecord on a worker task. EndRecord takes no chat
-        /// arguments, so these fields are the only link between the start and the end of a
-        /// recording.
+        /// Set by StartRecord and read by EndRecord before its worker task, so a recording started
+        /// meanwhile cannot redirect the one being sent. EndRecord takes no chat arguments, so these
+        /// fields are the only link between the start and the end of a recording.
         /// </summary>
         private string _RecordFriendWxid = "";
         private string _RecordIMEI = "";
@@ -1228,12 +1228,13 @@ namespace CustomClient.JavaScriptV8.Module
                     string context = "";
                     // The AMR upload name and the local cache file share the recording's GUID base
                     // name.
-                    string amrFileSaveName = _Mp3File + ".amr";
+                    string mp3File = _Mp3File, myWxid = _RecordMyWxid, friendWxid = _RecordFriendWxid, deviceIMEI = _RecordIMEI;
+                    string amrFileSaveName = mp3File + ".amr";
                     string strAmrFileName = App.CacheFile + amrFileSaveName;
                     await Task.Factory.StartNew(() =>
                     {
                         // Converts the recorder's .mp3 in App.CacheFile into the AMR file.
-                        bool success = SilkProvider.GetInstance().ConvertMp3ToAmr(App.CacheFile + _Mp3File + ".mp3", strAmrFileName);
+                        bool success = SilkProvider.GetInstance().ConvertMp3ToAmr(App.CacheFile + mp3File + ".mp3", strAmrFileName);
                         if (success)
                         {
                             // Polls every 100 ms until the AMR file is no longer in use. There is
@@ -1258,12 +1259,12 @@ namespace CustomClient.JavaScriptV8.Module
                         {
                             ServiceGuid = Guid.NewGuid().ToString(),
                             UserName = App.UserName,
-                            MyWxId = _RecordMyWxid,
-                            FriendWxId = _RecordFriendWxid,
+                            MyWxId = myWxid,
+                            FriendWxId = friendWxid,
                             Content = context,
                             Type = ContentType.AMR,
                             Pos = SocketPos.Send,
-                            DeviceIMEI = _RecordIMEI
+                            DeviceIMEI = deviceIMEI
                         };
                         SocketMsg s = new SocketMsg()
                         {
@@ -1381,9 +1382,9 @@ namespace CustomClient.JavaScriptV8.Module
                         list.ForEach(msg =>
                         {
                             // The same HTML encoding and <br/> replacement as SendMsg, but only
-                            // for Text and Text_File, so SgsText and other kinds keep their raw
-                            // content and newlines.
-                            if (msg.Type == (int)ContentType.Text || msg.Type == (int)ContentType.Text_File)
+                            // for the text kinds, so other kinds keep their raw content and
+                            // newlines.
+                            if (msg.Type == (int)ContentType.Text || msg.Type == (int)ContentType.SgsText || msg.Type == (int)ContentType.Text_File)
                             {
                                 msg.Context = WebUtility.HtmlEncode(msg.Context).Replace("\n", "<br/>");
                             }

@@ -221,18 +221,18 @@ namespace CustomClient.JavaScriptV8.Module
             var callFunc = jfunc.AddFunction("SaveMsg");
             callFunc.Execute += async (sender, args) =>
             {
+                var v8Context = CfrV8Context.GetCurrentContext();
+                var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);//js回调代码
                 try
                 {
-                    var v8Context = CfrV8Context.GetCurrentContext();
-                    var callback = args.Arguments.FirstOrDefault(p => p.IsFunction);//js回调代码
                     // Positions: 0 is the message id, 1 the message name, 2 the group id, and 3 a
                     // JSON array of child items, each with a Type and a Context.
                     var Id = args.Arguments[0].IntValue;
                     var QuickMsgName = args.Arguments[1].StringValue;
                     var QuickMsgGroupId = string.IsNullOrEmpty(args.Arguments[2].IntValue.ToString()) ? 0 : args.Arguments[2].IntValue;
                     var Content = args.Arguments[3].StringValue;
-                    // Malformed JSON throws here and ends the handler in the catch below without a
-                    // callback; a JSON null gives a null list, which skips the upload loop and is
+                    // Malformed JSON throws here and ends the handler in the catch below, which
+                    // answers False; a JSON null gives a null list, which skips the upload loop and is
                     // posted as it is.
                     var Childs = JsonConvert.DeserializeObject<List<QuickMsgChildRequestViewModel>>(Content);
                     if (Childs != null)
@@ -251,7 +251,8 @@ namespace CustomClient.JavaScriptV8.Module
                                     // The pattern strips the data URL header, so
                                     // "data:image/jpeg;base64,<data>" becomes "<data>", leaving
                                     // bare base64 for decoding; text that is not valid base64
-                                    // makes FromBase64String throw, and the outer catch logs it.
+                                    // makes FromBase64String throw, and the outer catch logs it
+                                    // and answers False.
                                     var reg = new Regex(@"data:image/(.*);base64,");
                                     var base64 = reg.Replace(item.Context, "");
                                     // The upload gets a fresh GUID name without dashes plus
@@ -294,6 +295,7 @@ namespace CustomClient.JavaScriptV8.Module
                 catch (Exception ex)
                 {
                     global::Common.MyLog.LogE(ErrorUtils.GetExceptionMsg(ex, string.Empty));
+                    V8CallBack.CallBack(v8Context, callback, "False");
                 }
 
             };

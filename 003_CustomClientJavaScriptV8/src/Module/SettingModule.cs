@@ -117,7 +117,7 @@ namespace CustomClient.JavaScriptV8.Module
                     var userinfo = FileHelper.GetFileStr(Local.Login);
 
                     UserAutoLoginInfo uinfo = JsonConvert.DeserializeObject<UserAutoLoginInfo>(userinfo);
-                    if (uinfo.UserPwd != _oldPwd)
+                    if (UserAutoLoginInfo.Unprotect(uinfo.UserPwd) != _oldPwd)
                     {
                         V8CallBack.CallBack(v8Context, callback, Newtonsoft.Json.JsonConvert.SerializeObject(new ApiServerMsg() { Success = false, ErrContext = "旧密码输入错误" }));
                         return;
@@ -141,7 +141,7 @@ namespace CustomClient.JavaScriptV8.Module
                         ChangePwd._changePwd.Close();
                         Index._index.JsToast(true, "密码修改成功");
 
-                        uinfo.UserPwd = _pwd;
+                        uinfo.UserPwd = UserAutoLoginInfo.Protect(_pwd);
 
                         FileHelper.SetFileStr(Local.Login, Newtonsoft.Json.JsonConvert.SerializeObject(uinfo));
 

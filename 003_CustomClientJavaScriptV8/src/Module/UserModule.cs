@@ -143,7 +143,7 @@ namespace CustomClient.JavaScriptV8.Module
             LoginUitis.GetLastLoginInfo();
             UserAutoLoginInfo userLoginInfo = new UserAutoLoginInfo();
             userLoginInfo.UserName = user.UserName;
-            userLoginInfo.UserPwd = pwd;
+            userLoginInfo.UserPwd = UserAutoLoginInfo.Protect(pwd);
             userLoginInfo.RemloginStatus = remloginStatus;
             userLoginInfo.AutologinStatus = autologinStatus;
             userLoginInfo.LoginTime = DateTime.Now;

@@ -197,7 +197,7 @@ namespace CustomClient.JavaScriptV8.Module
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
-                        bool res = QiNiuProvider.DownloadFile(context2, folder.SelectedPath + "//" + context2.Substring(context2.LastIndexOf("/")));
+                        bool res = QiNiuProvider.DownloadFile(context2, folder.SelectedPath + "//" + Path.GetFileName(context2.Substring(context2.LastIndexOf("/"))));
                         V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, res.ToString());
                     }
                     else
@@ -221,7 +221,7 @@ namespace CustomClient.JavaScriptV8.Module
                     CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     string context2 = args.Arguments[0].StringValue;
                     int l = context2.LastIndexOf("/");
-                    string name = context2.Substring(l + 1);
+                    string name = Path.GetFileName(context2.Substring(l + 1));
                     string filePath = AppData.App.ImgCacheFile + name;
                     if (!Directory.Exists(AppData.App.ImgCacheFile))
                     {

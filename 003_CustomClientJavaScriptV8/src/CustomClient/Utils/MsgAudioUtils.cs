@@ -37,7 +37,7 @@ namespace CustomClient.Utils
                 // App.CacheFile + "123.amr". With no "/", LastIndexOf returns -1 and the whole
                 // Content becomes the file name.
                 var contentIndex = Content.LastIndexOf("/");
-                var strFileName = Content.Substring(contentIndex + 1);
+                var strFileName = System.IO.Path.GetFileName(Content.Substring(contentIndex + 1));
                 var saveFileName = App.CacheFile + strFileName;
                 if (saveFileName.ToLower().IndexOf(".amr") > -1)//微信audio
                 {
