@@ -104,7 +104,7 @@ namespace CustomClient
         }
         private static bool GetVersion()
         {
-            bool b = true;
+            bool continueStartup = true;
             string version = FileHelper.GetFileStr(AppData.Local.VerName);
 
             if (version == "")
@@ -125,10 +125,10 @@ namespace CustomClient
                     // The list includes the current process, so this call can end the app. Older
                     // instances are killed first because the list is ordered by start time.
                     KillProcess("CustomClient");
-                    b = false;
+                    continueStartup = false;
                 }
             }
-            return b;
+            return continueStartup;
         }
         private static void KillProcess(string processName)
         {
