@@ -31,8 +31,8 @@ namespace CustomClient.Utils
             // gets an empty data URI and zero seconds instead of an error.
             try
             {
-                string CacheStr = "";
-                var CacheInt = 0;
+                string dataUri = "";
+                var seconds = 0;
                 // For example, Content "a/b/123.amr" gives strFileName "123.amr" and saveFileName
                 // App.CacheFile + "123.amr". With no "/", LastIndexOf returns -1 and the whole
                 // Content becomes the file name.
@@ -46,14 +46,14 @@ namespace CustomClient.Utils
                     if (System.IO.File.Exists(saveFileName.Replace(".amr", ".mp3")))
                     {
                         var cacheMp3 = FileHelper.GetFileBase64(saveFileName.Replace(".amr", ".mp3"));
-                        CacheStr = "data:audio/mp3;base64," + cacheMp3;
-                        CacheInt = new NAudioRecorder().GetSeconds(saveFileName.Replace(".amr", ".mp3"));
+                        dataUri = "data:audio/mp3;base64," + cacheMp3;
+                        seconds = new NAudioRecorder().GetSeconds(saveFileName.Replace(".amr", ".mp3"));
                     }
                     else
                     {
                         var downRet = QiNiuProvider.DownloadFile(Content, saveFileName);
                         // Both the download result and the file's presence must hold; otherwise
-                        // CacheStr stays empty and CacheInt stays 0.
+                        // dataUri stays empty and seconds stays 0.
                         if (System.IO.File.Exists(saveFileName) & downRet)
                         {
                             string strMp3FileName = saveFileName.Replace(".amr", ".mp3");
@@ -66,7 +66,7 @@ namespace CustomClient.Utils
                                 {
                                     System.Threading.Thread.Sleep(100);
                                 }
-                                CacheInt = new NAudioRecorder().GetSeconds(strMp3FileName);
+                                seconds = new NAudioRecorder().GetSeconds(strMp3FileName);
 
                                 if (ret)
                                 {
@@ -96,7 +96,7 @@ namespace CustomClient.Utils
                                         // next call.
                                         System.IO.File.Delete(saveFileName);//删除amr原格式，留下一个mp3的音频档
                                     });
-                                    CacheStr = "data:audio/mp3;base64," + base64;
+                                    dataUri = "data:audio/mp3;base64," + base64;
                                 }
                             }
                         }
@@ -107,7 +107,7 @@ namespace CustomClient.Utils
                     if (System.IO.File.Exists(saveFileName))
                     {
                         var cacheMp3 = FileHelper.GetFileBase64(saveFileName);
-                        CacheStr = "data:audio/mp3;base64," + cacheMp3;
+                        dataUri = "data:audio/mp3;base64," + cacheMp3;
                     }
                     else
                     {
@@ -115,13 +115,13 @@ namespace CustomClient.Utils
                         if (System.IO.File.Exists(saveFileName) & downRet)
                         {
                             string base64 = FileHelper.GetFileBase64(saveFileName);
-                            CacheStr = "data:audio/mp3;base64," + base64;
+                            dataUri = "data:audio/mp3;base64," + base64;
                         }
                     }
                     // Runs for both the cached MP3 and the freshly downloaded one.
-                    CacheInt = new NAudioRecorder().GetSeconds(saveFileName);
+                    seconds = new NAudioRecorder().GetSeconds(saveFileName);
                 }
-                return (CacheStr, CacheInt);
+                return (dataUri, seconds);
             }
             catch (Exception ex)
             {
