@@ -51,14 +51,14 @@ namespace CustomClient.Utils
                     }
                     else
                     {
-                        var downRet = QiNiuProvider.DownloadFile(Content, saveFileName);
+                        var downloaded = QiNiuProvider.DownloadFile(Content, saveFileName);
                         // Both the download result and the file's presence must hold; otherwise
                         // dataUri stays empty and seconds stays 0.
-                        if (System.IO.File.Exists(saveFileName) & downRet)
+                        if (System.IO.File.Exists(saveFileName) & downloaded)
                         {
                             string strMp3FileName = saveFileName.Replace(".amr", ".mp3");
-                            var ret = SilkProvider.GetInstance().ConvertAmrToMp3(saveFileName, strMp3FileName);//将amr转mp3
-                            if (ret)
+                            var converted = SilkProvider.GetInstance().ConvertAmrToMp3(saveFileName, strMp3FileName);//将amr转mp3
+                            if (converted)
                             {
                                 // Waits in 100 ms steps, with no timeout, until the converted file
                                 // is no longer in use, and only then reads its length.
@@ -68,7 +68,7 @@ namespace CustomClient.Utils
                                 }
                                 seconds = new NAudioRecorder().GetSeconds(strMp3FileName);
 
-                                if (ret)
+                                if (converted)
                                 {
                                     string base64 = FileHelper.GetFileBase64(strMp3FileName);//将新生成的mp3文件转成base64;
                                     // The task is not awaited, so the data URI is returned before
@@ -111,8 +111,8 @@ namespace CustomClient.Utils
                     }
                     else
                     {
-                        var downRet = QiNiuProvider.DownloadFile(Content, saveFileName);
-                        if (System.IO.File.Exists(saveFileName) & downRet)
+                        var downloaded = QiNiuProvider.DownloadFile(Content, saveFileName);
+                        if (System.IO.File.Exists(saveFileName) & downloaded)
                         {
                             string base64 = FileHelper.GetFileBase64(saveFileName);
                             dataUri = "data:audio/mp3;base64," + base64;
