@@ -1,8 +1,7 @@
 /*
- * Shapes for media tied to devices and for quick-reply child items. The two device QR-code shapes
+ * Shapes for media tied to devices. The two device QR-code shapes
  * hold the same picture id, address, name, device IMEI, memo and fan count, and the list form adds
- * Expect. A QuickMsgChildResponseViewModel is one item of a quick reply, tied to its parent by
- * QuickMsgId and carrying a type code and content.
+ * Expect.
  */
 using System;
 using ProtoBuf;

@@ -1,7 +1,6 @@
 /*
- * Device shapes at several levels of detail. A list row holds IMEI, model, memo, connected number
- * and activity state. A bare pair holds id and memo. A management row adds device number, account,
- * fans, a visibility state and the salesperson and service accounts. Another pair holds IMEI and
+ * Device shapes at two levels of detail. A management row holds IMEI, device number, account,
+ * memo, fans, a visibility state and the salesperson and service accounts. A pair holds IMEI and
  * memo. The shapes differ only in which fields they carry, not in any behavior.
  */
 namespace Model.Response

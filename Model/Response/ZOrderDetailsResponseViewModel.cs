@@ -1,8 +1,6 @@
 /*
- * Order data for the client in three shapes. The first is a full order with payment, contact,
- * logistics and bank fields plus its line items. The second is a bundle of such orders with one
- * invoice title and one invoice address. The third is an invoice view where the title and address
- * are flattened to text. Orders hold their line items in ZOrderDetailList. Both
+ * Order data for the client: a full order with payment, contact, logistics and bank fields plus
+ * its line items, which it holds in ZOrderDetailList. Both
  * ZOrderDetailsListResponseViewModel and InvoiceResponseDetailsResponseViewModel hold whole orders
  * in ZOrderList, so one invoice can cover several orders.
  */
