@@ -1,78 +1,35 @@
-/*
- * Device shapes at several levels of detail. A list row holds IMEI, model, memo, connected number
- * and activity state. A bare pair holds id and memo. A management row adds device number, account,
- * fans, a visibility state and the salesperson and service accounts. Another pair holds IMEI and
- * memo. The shapes differ only in which fields they carry, not in any behavior.
- */
 namespace Model.Response
 {
-
     /// <summary>
-    /// Management row for a device. DeviceNo is a stored string, and nothing here builds it from
-    /// DeviceIMEI, so whoever fills the row must keep the two in step.
+    /// One row of the device list page; IsActive is an int flag rather than a bool, so clients
+    /// compare it against a number.
     /// </summary>
-    public class DevicesGetListResponseViewModel
+    public class DeviceslistResponseViewModel
     {
+        /// <summary>
+        /// 设备ID
+        /// </summary>
         public int Id { get; set; }
         /// <summary>
-        /// 设备编号 D+IMEI后6位
+        /// 手机设备编号
         /// </summary>
-        public string DeviceNo { get; set; }
-        /// <summary>
-        /// 设备IMEI 唯一
-        /// </summary>
-
         public string DeviceIMEI { get; set; }
-
-        public string WxId { get; set; }
-
-        public string NickName { get; set; }
-
+        
         /// <summary>
-        /// 备注名
+        /// 手机型号
+        /// </summary>
+        public string DeviceModel { get; set; }
+        /// <summary>
+        /// 设备备注
         /// </summary>
         public string DeviceMemo { get; set; }
-
-        /// <summary>
-        /// Fans is a string here, while DeviceQrCodeResponseViewModel and
-        /// CompanyMarketStatistics_DeviceQrCode keep fan counts as int.
+        /// <summary> 
+        /// 台桌备注
         /// </summary>
-        public string Fans { get; set; }
-
+        public string SitTableMemo { get; set; }
         /// <summary>
-        /// 0给自己显示 1给企业显示（业务员查看不到内部未给他的设备）
+        /// 是否启用
         /// </summary>
-        public int AppVersionState { get; set; }
-
-        /// <summary>
-        /// 业务员名
-        /// </summary>
-        public string SitTableName { get; set; }
-        /// <summary>
-        /// 客服登陆账号
-        /// </summary>
-        public string UserName { get; set; }
-        /// <summary>
-        /// 客服企业账号(名称)
-        /// </summary>
-        public string UserChName { get; set; }
-    }
-    /// <summary>
-    /// Same pair as DevicesResponseViewModel, but keyed by IMEI instead of the numeric id.
-    /// </summary>
-    public class DevicesImeiResponseViewModel
-    {
-        /// <summary>
-        /// 设备传入的IMEI
-        /// </summary>
-        public string Imei { get; set; }
-
-        /// <summary>
-        /// 备注名称
-        /// </summary>
-        public string DeviceMemo { get; set; }
-
-
-
+        public int IsActive { get; set; }
     }
 }

@@ -1,37 +1,39 @@
-/*
- * Shapes for media tied to devices and for quick-reply child items. The two device QR-code shapes
- * hold the same picture id, address, name, device IMEI, memo and fan count, and the list form adds
- * Expect. A QuickMsgChildResponseViewModel is one item of a quick reply, tied to its parent by
- * QuickMsgId and carrying a type code and content.
- */
-using System;
-using ProtoBuf;
+using System.Collections.Generic;
 
 namespace Model.Response
 {
-    public class DeviceQrCodeResponseViewModel
+    /// <summary>
+    /// A quick message made of ordered child parts of mixed types.
+    /// </summary>
+    public class QuickMsgResponseViewModel
     {
-        public string PicId { get; set; }
+        public QuickMsgResponseViewModel()
+        {
+            // Starts empty so a message with no parts still serializes as an empty list.
+            QuickMsgChilds = new List<QuickMsgChildResponseViewModel>();
+        }
 
-        public string PicUrl { get; set; }
+        /// <summary>
+        /// 快捷消息Id
+        /// </summary>
+        public int Id { get; set; }
+        /// <summary>
+        /// 快捷消息组名
+        /// </summary>
+        public string QuickMsgName { get; set; }
 
-        public string PicName { get; set; }
+        /// <summary>
+        /// 快捷消息分组Id
+        /// </summary>
+        public int QuickMsgGroupId { get; set; }
 
-        public string Imei { get; set; }
-        public string DeviceMemo { get; set; }
-        public int Fans { get; set; }
-    }
-    public class DeviceQrCodeListResponseViewModel
-    {
-        public string PicId { get; set; }
-
-        public string PicUrl { get; set; }
-
-        public string PicName { get; set; }
-
-        public string Imei { get; set; }
-        public string DeviceMemo { get; set; }
-        public int Fans { get; set; }
-        public int Expect { get; set; }
+        /// <summary>
+        /// A string summary of the children's types, kept apart from the int Type on each child.
+        /// </summary>
+        public string ChildType { get; set; }
+        /// <summary>
+        /// Child parts whose QuickMsgId equals this Id.
+        /// </summary>
+        public List<QuickMsgChildResponseViewModel> QuickMsgChilds { get; set; }
     }
 }
