@@ -317,7 +317,7 @@ namespace Common
                 {
                     // For example, with 2000 rows per sheet, record 4000 opens "Sheet3", and 4500
                     // records fill three sheets, the last holding 500.
-                    int sheetIndex = (int)(r/RowPerSheet)+1;
+                    int sheetIndex = r/RowPerSheet+1;
                     sheet = workbook.CreateSheet("Sheet" + sheetIndex);
                     if (!String.IsNullOrEmpty(HeaderText))
                     {
