@@ -112,7 +112,7 @@ namespace Common
             row0.GetCell(3).CellStyle = title;
 
             #region 填充数据
-            int cellLength = 2;
+            int headerRow = 2;
             // With no records, the loop never runs, so the sheet holds only the counts row and no
             // header row.
             for (int r = 0; r < records.Count; r++)
@@ -133,7 +133,7 @@ namespace Common
                                                                   //Cell合并
                         sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, headers.Count - 1));//合并指定的单元格
                     }
-                    row = sheet.CreateRow(cellLength);//字段名称表头
+                    row = sheet.CreateRow(headerRow);//字段名称表头
                     for (int i = 0; i < headers.Count; i++)
                     {
                         row.CreateCell(i).SetCellValue(headers[i].text);
@@ -142,7 +142,7 @@ namespace Common
                 }
                 if (sheet != null)
                 {
-                    row = sheet.CreateRow(r % RowPerSheet + cellLength + 1);//填充一行数据
+                    row = sheet.CreateRow(r % RowPerSheet + headerRow + 1);//填充一行数据
                 }
 
                 for (int fieldIndex = 0; fieldIndex < pfs.Length; fieldIndex++)
@@ -309,7 +309,7 @@ namespace Common
             #region 填充数据
             // 0 puts headers in row 0 and record r in row r % RowPerSheet + 1. With HeaderText,
             // the value becomes 1 and everything moves down one row.
-            int cellLength = 0;
+            int headerRow = 0;
             for (int r = 0; r < records.Count; r++)
             {
                 IRow row = null;
@@ -321,7 +321,7 @@ namespace Common
                     sheet = workbook.CreateSheet("Sheet" + sheetIndex);
                     if (!String.IsNullOrEmpty(HeaderText))
                     {
-                        cellLength = 1;
+                        headerRow = 1;
                         IRow firstRow = sheet.CreateRow(0);//sheet名称（报表标题行）
                         firstRow.HeightInPoints = 25;
                         firstRow.CreateCell(0).SetCellValue(HeaderText);//创建一个单元格
@@ -329,7 +329,7 @@ namespace Common
                                                                   //Cell合并
                         sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, headers.Count - 1));//合并指定的单元格
                     }
-                    row = sheet.CreateRow(cellLength);//字段名称表头
+                    row = sheet.CreateRow(headerRow);//字段名称表头
                     for (int i = 0; i < headers.Count; i++)
                     {
                         row.CreateCell(i).SetCellValue(headers[i].text);
@@ -340,7 +340,7 @@ namespace Common
                 // the workbook has no sheets at all.
                 if (sheet != null)
                 {
-                    row = sheet.CreateRow(r % RowPerSheet + cellLength + 1);//填充一行数据
+                    row = sheet.CreateRow(r % RowPerSheet + headerRow + 1);//填充一行数据
                 }
 
                 for (int fieldIndex = 0; fieldIndex < pfs.Length; fieldIndex++)
