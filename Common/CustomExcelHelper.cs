@@ -506,7 +506,7 @@ namespace Common
             font.FontHeight = 200;
             //超级链接样式
             IFont urlFont = wb.CreateFont();
-            urlFont.Color = 12;
+            urlFont.Color = HSSFColor.Blue.Index;
             urlFont.IsItalic = true;
             urlFont.FontName = "微软雅黑";
 
@@ -529,14 +529,14 @@ namespace Common
                     IFont headFont = wb.CreateFont();
                     headFont.FontHeightInPoints = 20;
                     // 700 is the bold weight; 400 is normal.
-                    headFont.Boldweight = 700;
+                    headFont.Boldweight = (short)FontBoldWeight.Bold;
                     style.SetFont(headFont);
                     break;
                 case ExcelStyle.Title://标题样式
                     style.Alignment = HorizontalAlignment.Center;
                     IFont titleFont = wb.CreateFont();
                     titleFont.FontHeightInPoints = 11;
-                    titleFont.Boldweight = 700;
+                    titleFont.Boldweight = (short)FontBoldWeight.Bold;
                     style.SetFont(titleFont);
                     break;
                 case ExcelStyle.Date://日期格式
