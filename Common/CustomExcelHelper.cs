@@ -62,8 +62,8 @@ namespace Common
         /// 根据指定model列表导出excel。不支持多级权限，id代表ToString()方法
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="recordlist"></param>
-        /// <param name="columns"></param>
+        /// <param name="records"></param>
+        /// <param name="headers"></param>
         public void ExportProductList<T>(System.Collections.Generic.IList<T> records, System.Collections.Generic.IList<DataExport.ExportColumn> headers, int inNum, int outNum, string fileName = null)
         {
             #region 参数检查
