@@ -62,8 +62,8 @@ namespace Common
         /// 根据指定model列表导出excel。不支持多级权限，id代表ToString()方法
         /// </summary>
         /// <typeparam name="T"></typeparam>
-        /// <param name="recordlist"></param>
-        /// <param name="columns"></param>
+        /// <param name="records"></param>
+        /// <param name="headers"></param>
         public void ExportProductList<T>(System.Collections.Generic.IList<T> records, System.Collections.Generic.IList<DataExport.ExportColumn> headers, int inNum, int outNum, string fileName = null)
         {
             #region 参数检查
@@ -112,7 +112,7 @@ namespace Common
             row0.GetCell(3).CellStyle = title;
 
             #region 填充数据
-            int cellLength = 2;
+            int headerRow = 2;
             // With no records, the loop never runs, so the sheet holds only the counts row and no
             // header row.
             for (int r = 0; r < records.Count; r++)
@@ -133,7 +133,7 @@ namespace Common
                                                                   //Cell合并
                         sheet.AddMergedRegion(new CellRangeAddress(1, 1, 0, headers.Count - 1));//合并指定的单元格
                     }
-                    row = sheet.CreateRow(cellLength);//字段名称表头
+                    row = sheet.CreateRow(headerRow);//字段名称表头
                     for (int i = 0; i < headers.Count; i++)
                     {
                         row.CreateCell(i).SetCellValue(headers[i].text);
@@ -142,7 +142,7 @@ namespace Common
                 }
                 if (sheet != null)
                 {
-                    row = sheet.CreateRow(r % RowPerSheet + cellLength + 1);//填充一行数据
+                    row = sheet.CreateRow(r % RowPerSheet + headerRow + 1);//填充一行数据
                 }
 
                 for (int fieldIndex = 0; fieldIndex < pfs.Length; fieldIndex++)
@@ -309,7 +309,7 @@ namespace Common
             #region 填充数据
             // 0 puts headers in row 0 and record r in row r % RowPerSheet + 1. With HeaderText,
             // the value becomes 1 and everything moves down one row.
-            int cellLength = 0;
+            int headerRow = 0;
             for (int r = 0; r < records.Count; r++)
             {
                 IRow row = null;
@@ -317,11 +317,11 @@ namespace Common
                 {
                     // For example, with 2000 rows per sheet, record 4000 opens "Sheet3", and 4500
                     // records fill three sheets, the last holding 500.
-                    int sheetIndex = (int)(r/RowPerSheet)+1;
+                    int sheetIndex = r/RowPerSheet+1;
                     sheet = workbook.CreateSheet("Sheet" + sheetIndex);
                     if (!String.IsNullOrEmpty(HeaderText))
                     {
-                        cellLength = 1;
+                        headerRow = 1;
                         IRow firstRow = sheet.CreateRow(0);//sheet名称（报表标题行）
                         firstRow.HeightInPoints = 25;
                         firstRow.CreateCell(0).SetCellValue(HeaderText);//创建一个单元格
@@ -329,7 +329,7 @@ namespace Common
                                                                   //Cell合并
                         sheet.AddMergedRegion(new CellRangeAddress(0, 0, 0, headers.Count - 1));//合并指定的单元格
                     }
-                    row = sheet.CreateRow(cellLength);//字段名称表头
+                    row = sheet.CreateRow(headerRow);//字段名称表头
                     for (int i = 0; i < headers.Count; i++)
                     {
                         row.CreateCell(i).SetCellValue(headers[i].text);
@@ -340,7 +340,7 @@ namespace Common
                 // the workbook has no sheets at all.
                 if (sheet != null)
                 {
-                    row = sheet.CreateRow(r % RowPerSheet + cellLength + 1);//填充一行数据
+                    row = sheet.CreateRow(r % RowPerSheet + headerRow + 1);//填充一行数据
                 }
 
                 for (int fieldIndex = 0; fieldIndex < pfs.Length; fieldIndex++)
@@ -506,7 +506,7 @@ namespace Common
             font.FontHeight = 200;
             //超级链接样式
             IFont urlFont = wb.CreateFont();
-            urlFont.Color = 12;
+            urlFont.Color = HSSFColor.Blue.Index;
             urlFont.IsItalic = true;
             urlFont.FontName = "微软雅黑";
 
@@ -529,14 +529,14 @@ namespace Common
                     IFont headFont = wb.CreateFont();
                     headFont.FontHeightInPoints = 20;
                     // 700 is the bold weight; 400 is normal.
-                    headFont.Boldweight = 700;
+                    headFont.Boldweight = (short)FontBoldWeight.Bold;
                     style.SetFont(headFont);
                     break;
                 case ExcelStyle.Title://标题样式
                     style.Alignment = HorizontalAlignment.Center;
                     IFont titleFont = wb.CreateFont();
                     titleFont.FontHeightInPoints = 11;
-                    titleFont.Boldweight = 700;
+                    titleFont.Boldweight = (short)FontBoldWeight.Bold;
                     style.SetFont(titleFont);
                     break;
                 case ExcelStyle.Date://日期格式
