@@ -46,7 +46,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenMap(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenMap").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenMap").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -62,7 +62,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenMessageMerge(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenMessageMerge").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenMessageMerge").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -78,7 +78,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenChatroomAdd(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenGroupLink").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenGroupLink").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -94,7 +94,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenUrl(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenUrl").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenUrl").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -122,7 +122,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SetPlaySound(JSObject jfunc)
         {
-            jfunc.AddFunction("SetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SetPlaySound").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -139,7 +139,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void GetPlaySound(JSObject jfunc)
         {
-            jfunc.AddFunction("GetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetPlaySound").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -155,7 +155,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SaveVoiceToMp3(JSObject jfunc)
         {
-            jfunc.AddFunction("SaveVoice").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SaveVoice").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -188,7 +188,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SaveVedio(JSObject jfunc)
         {
-            jfunc.AddFunction("SaveVedio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SaveVedio").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -214,7 +214,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenImg(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenImg").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenImg").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -249,7 +249,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SubmitHelp(JSObject jfunc)
         {
-            jfunc.AddFunction("SubmitHelp").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SubmitHelp").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -284,7 +284,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void CallBackSocketInit(JSObject jfunc)
         {
-            jfunc.AddFunction("CallBackSocketInit").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CallBackSocketInit").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -304,7 +304,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void IndexMinimized(JSObject jfunc)
         {
-            jfunc.AddFunction("IndexMinimized").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("IndexMinimized").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -321,7 +321,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void GetVerson(JSObject jfunc)
         {
-            jfunc.AddFunction("GetVerson").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetVerson").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -342,7 +342,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SetOnline(JSObject jfunc)
         {
-            jfunc.AddFunction("SetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SetOnline").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -371,7 +371,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void GetOnline(JSObject jfunc)
         {
-            jfunc.AddFunction("GetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetOnline").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -387,7 +387,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void GetHeart(JSObject jfunc)
         {
-            jfunc.AddFunction("GetHeart").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetHeart").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -403,7 +403,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void CheckMobileIsNew(JSObject jfunc)
         {
-            jfunc.AddFunction("CheckMobileIsNew").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CheckMobileIsNew").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -422,7 +422,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void CheckHaveMobile(JSObject jfunc)
         {
-            jfunc.AddFunction("CheckHaveMobile").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CheckHaveMobile").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -441,7 +441,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void GetAutio(JSObject jfunc)
         {
-            jfunc.AddFunction("GetAutio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetAutio").Execute += async (sender, args) =>
             {
                 try
                 {
