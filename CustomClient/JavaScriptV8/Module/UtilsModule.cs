@@ -126,13 +126,13 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     App.IsPalySound = args.Arguments[0].BoolValue;
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "声音播放状态:" + App.IsPalySound.ConvertToString());
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "声音播放状态:" + App.IsPalySound.ConvertToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -143,12 +143,12 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsPalySound.ToString());
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsPalySound.ToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -159,29 +159,29 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
-                        if (context2.Contains("data:audio/mp3;base64,"))
+                        if (context.Contains("data:audio/mp3;base64,"))
                         {
-                            FileHelper.SaveFileBase64(context2.Replace("data:audio/mp3;base64,", ""), folder.SelectedPath + "//" + Guid.NewGuid().ToString() + ".mp3");
-                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                            FileHelper.SaveFileBase64(context.Replace("data:audio/mp3;base64,", ""), folder.SelectedPath + "//" + Guid.NewGuid().ToString() + ".mp3");
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                         }
                         else
                         {
-                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                         }
                     }
                     else
                     {
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -192,22 +192,22 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string url = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
-                        bool res = QiNiuProvider.DownloadFile(context2, folder.SelectedPath + "//" + Path.GetFileName(context2.Substring(context2.LastIndexOf("/"))));
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, res.ToString());
+                        bool res = QiNiuProvider.DownloadFile(url, folder.SelectedPath + "//" + Path.GetFileName(url.Substring(url.LastIndexOf("/"))));
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, res.ToString());
                     }
                     else
                     {
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -218,10 +218,10 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
-                    int l = context2.LastIndexOf("/");
-                    string name = Path.GetFileName(context2.Substring(l + 1));
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string url = args.Arguments[0].StringValue;
+                    int l = url.LastIndexOf("/");
+                    string name = Path.GetFileName(url.Substring(l + 1));
                     string filePath = AppData.App.ImgCacheFile + name;
                     if (!Directory.Exists(AppData.App.ImgCacheFile))
                     {
@@ -229,7 +229,7 @@ namespace CustomClient.JavaScriptV8.Module
                     }
                     if (!File.Exists(filePath))
                     {
-                        if (QiNiuProvider.DownloadFile(context2, filePath))
+                        if (QiNiuProvider.DownloadFile(url, filePath))
                         {
                             CmdUtils.OpenImg(filePath);
                         }
@@ -238,11 +238,11 @@ namespace CustomClient.JavaScriptV8.Module
                     {
                         CmdUtils.OpenImg(filePath);
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -254,30 +254,30 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     string name = args.Arguments[0].StringValue;
                     string phone = args.Arguments[1].StringValue;
-                    string context2 = args.Arguments[2].StringValue;
+                    string content = args.Arguments[2].StringValue;
                     await Task.Factory.StartNew(delegate
                     {
                         if (ApiClient.Instance.Post(App.WebApiPath + "questionback/save", new QuestionBackRequestViewModel
                         {
                             ContactName = name,
                             ContactPhone = phone,
-                            Content = context2
+                            Content = content
                         }).ServerMsg.Success)
                         {
-                            V8CallBack.CallBack(v8Context, callback2, "您的建议已提交成功,感谢您的宝贵意见!");
+                            V8CallBack.CallBack(v8Context, callback, "您的建议已提交成功,感谢您的宝贵意见!");
                         }
                         else
                         {
-                            V8CallBack.CallBack(v8Context, callback2, "提交失败");
+                            V8CallBack.CallBack(v8Context, callback, "提交失败");
                         }
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -288,16 +288,16 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     if (SocketClient._client == null || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.Closed || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.None)
                     {
                         SocketClient.Init();
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -308,13 +308,13 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     Index._index.WindowState = FormWindowState.Minimized;
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -325,17 +325,17 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string str2 = FileHelper.GetFileStr(Local.VerName);
-                    if (str2 == "")
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string version = FileHelper.GetFileStr(Local.VerName);
+                    if (version == "")
                     {
-                        str2 = "1.0.0.1";
+                        version = "1.0.0.1";
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, str2);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, version);
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -347,7 +347,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     App.IsOnline = args.Arguments[0].BoolValue;
                     await Task.Factory.StartNew(delegate
                     {
@@ -359,12 +359,12 @@ namespace CustomClient.JavaScriptV8.Module
                         {
                             ApiClient.Instance.Get(App.WebApiPath + "keyword/open");
                         }
-                        V8CallBack.CallBack(v8Context, callback2, "在线状态:" + App.IsOnline.ConvertToString());
+                        V8CallBack.CallBack(v8Context, callback, "在线状态:" + App.IsOnline.ConvertToString());
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -375,12 +375,12 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsOnline.ToString());
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsOnline.ToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -391,12 +391,12 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -408,14 +408,14 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -427,14 +427,14 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
@@ -446,15 +446,15 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    string context = args.Arguments[0].StringValue;
                     int id = args.Arguments[1].IntValue;
                     await Task.Factory.StartNew(delegate
                     {
-                        if (!string.IsNullOrEmpty(context2))
+                        if (!string.IsNullOrEmpty(context))
                         {
-                            var ObjV = MsgAudioUtils.AudioHandle(context2, id);
-                            V8CallBack.CallBack(v8Context, callback2, JsonConvert.SerializeObject(new
+                            var ObjV = MsgAudioUtils.AudioHandle(context, id);
+                            V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(new
                             {
                                 Context = ObjV.Item1,
                                 AudioSize = ObjV.Item2
@@ -462,9 +462,9 @@ namespace CustomClient.JavaScriptV8.Module
                         }
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
