@@ -453,11 +453,11 @@ namespace CustomClient.JavaScriptV8.Module
                     {
                         if (!string.IsNullOrEmpty(context))
                         {
-                            var ObjV = MsgAudioUtils.AudioHandle(context, id);
+                            var result = MsgAudioUtils.AudioHandle(context, id);
                             V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(new
                             {
-                                Context = ObjV.Item1,
-                                AudioSize = ObjV.Item2
+                                Context = result.Item1,
+                                AudioSize = result.Item2
                             }));
                         }
                     });
