@@ -51,7 +51,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     new TencentMap(args.Arguments[0].StringValue, args.Arguments[1].StringValue, args.Arguments[2].StringValue, args.Arguments[3].StringValue, args.Arguments[4].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -67,7 +67,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     new MessageMerge(args.Arguments[0].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -83,7 +83,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     new ChatroomAdd(args.Arguments[0].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -104,7 +104,7 @@ namespace CustomClient.JavaScriptV8.Module
                         throw new ArgumentException("url");
                     }
                     Process.Start(url);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -126,7 +126,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     App.IsPalySound = args.Arguments[0].BoolValue;
                     V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "声音播放状态:" + App.IsPalySound.ConvertToString());
                 }
@@ -143,7 +143,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsPalySound.ToString());
                 }
                 catch (Exception ex)
@@ -159,7 +159,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string context = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
@@ -192,7 +192,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string url = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
@@ -218,7 +218,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string url = args.Arguments[0].StringValue;
                     int l = url.LastIndexOf("/");
                     string name = Path.GetFileName(url.Substring(l + 1));
@@ -254,7 +254,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string name = args.Arguments[0].StringValue;
                     string phone = args.Arguments[1].StringValue;
                     string content = args.Arguments[2].StringValue;
@@ -288,7 +288,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     if (SocketClient._client == null || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.Closed || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.None)
                     {
                         SocketClient.Init();
@@ -308,7 +308,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     Index._index.WindowState = FormWindowState.Minimized;
                     V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
@@ -325,7 +325,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string version = FileHelper.GetFileStr(Local.VerName);
                     if (version == "")
                     {
@@ -347,7 +347,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     App.IsOnline = args.Arguments[0].BoolValue;
                     await Task.Factory.StartNew(delegate
                     {
@@ -375,7 +375,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsOnline.ToString());
                 }
                 catch (Exception ex)
@@ -391,7 +391,7 @@ namespace CustomClient.JavaScriptV8.Module
             {
                 try
                 {
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
                 catch (Exception ex)
@@ -408,7 +408,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
@@ -427,7 +427,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
@@ -446,7 +446,7 @@ namespace CustomClient.JavaScriptV8.Module
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string context = args.Arguments[0].StringValue;
                     int id = args.Arguments[1].IntValue;
                     await Task.Factory.StartNew(delegate
