@@ -22,14 +22,14 @@ namespace CustomClient.JavaScriptV8.Module
         public void Register(JSObject @object)
         {
             var jobj = @object.AddObject("V8BanWord");
-            GetBlacklist_Lable(jobj);
+            GetBanWord(jobj);
         }
 
         /// <summary>
         /// 获取屏蔽词列表
         /// </summary>
         /// <param name="jfunc"></param>
-        public void GetBlacklist_Lable(JSObject jfunc)
+        public void GetBanWord(JSObject jfunc)
         {
             jfunc.AddFunction("GetBanWord").Execute += async (sender, args) =>
             {
