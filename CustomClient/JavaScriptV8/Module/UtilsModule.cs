@@ -46,12 +46,12 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenMap(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenMap").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenMap").Execute += async (sender, args) =>
             {
                 try
                 {
                     new TencentMap(args.Arguments[0].StringValue, args.Arguments[1].StringValue, args.Arguments[2].StringValue, args.Arguments[3].StringValue, args.Arguments[4].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -62,12 +62,12 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenMessageMerge(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenMessageMerge").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenMessageMerge").Execute += async (sender, args) =>
             {
                 try
                 {
                     new MessageMerge(args.Arguments[0].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -78,12 +78,12 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenChatroomAdd(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenGroupLink").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenGroupLink").Execute += async (sender, args) =>
             {
                 try
                 {
                     new ChatroomAdd(args.Arguments[0].StringValue).Show();
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -94,7 +94,7 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void OpenUrl(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenUrl").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenUrl").Execute += async (sender, args) =>
             {
                 try
                 {
@@ -104,7 +104,7 @@ namespace CustomClient.JavaScriptV8.Module
                         throw new ArgumentException("url");
                     }
                     Process.Start(url);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction), "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), args.Arguments.FirstOrDefault(p => p.IsFunction), "true");
                 }
                 catch (Exception)
                 {
@@ -122,106 +122,106 @@ namespace CustomClient.JavaScriptV8.Module
 
         private void SetPlaySound(JSObject jfunc)
         {
-            jfunc.AddFunction("SetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SetPlaySound").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     App.IsPalySound = args.Arguments[0].BoolValue;
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "声音播放状态:" + App.IsPalySound.ConvertToString());
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "声音播放状态:" + App.IsPalySound.ConvertToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void GetPlaySound(JSObject jfunc)
         {
-            jfunc.AddFunction("GetPlaySound").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetPlaySound").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsPalySound.ToString());
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsPalySound.ToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void SaveVoiceToMp3(JSObject jfunc)
         {
-            jfunc.AddFunction("SaveVoice").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SaveVoice").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    string context = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
-                        if (context2.Contains("data:audio/mp3;base64,"))
+                        if (context.Contains("data:audio/mp3;base64,"))
                         {
-                            FileHelper.SaveFileBase64(context2.Replace("data:audio/mp3;base64,", ""), folder.SelectedPath + "//" + Guid.NewGuid().ToString() + ".mp3");
-                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                            FileHelper.SaveFileBase64(context.Replace("data:audio/mp3;base64,", ""), folder.SelectedPath + "//" + Guid.NewGuid().ToString() + ".mp3");
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                         }
                         else
                         {
-                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                            V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                         }
                     }
                     else
                     {
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void SaveVedio(JSObject jfunc)
         {
-            jfunc.AddFunction("SaveVedio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SaveVedio").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    string url = args.Arguments[0].StringValue;
                     FolderBrowserDialog folder = new FolderBrowserDialog();
                     if (folder.ShowDialog() == DialogResult.OK)
                     {
-                        bool res = QiNiuProvider.DownloadFile(context2, folder.SelectedPath + "//" + Path.GetFileName(context2.Substring(context2.LastIndexOf("/"))));
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, res.ToString());
+                        bool res = QiNiuProvider.DownloadFile(url, folder.SelectedPath + "//" + Path.GetFileName(url.Substring(url.LastIndexOf("/"))));
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, res.ToString());
                     }
                     else
                     {
-                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "false");
+                        V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "false");
                     }
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void OpenImg(JSObject jfunc)
         {
-            jfunc.AddFunction("OpenImg").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("OpenImg").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
-                    int l = context2.LastIndexOf("/");
-                    string name = Path.GetFileName(context2.Substring(l + 1));
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    string url = args.Arguments[0].StringValue;
+                    int l = url.LastIndexOf("/");
+                    string name = Path.GetFileName(url.Substring(l + 1));
                     string filePath = AppData.App.ImgCacheFile + name;
                     if (!Directory.Exists(AppData.App.ImgCacheFile))
                     {
@@ -229,7 +229,7 @@ namespace CustomClient.JavaScriptV8.Module
                     }
                     if (!File.Exists(filePath))
                     {
-                        if (QiNiuProvider.DownloadFile(context2, filePath))
+                        if (QiNiuProvider.DownloadFile(url, filePath))
                         {
                             CmdUtils.OpenImg(filePath);
                         }
@@ -238,116 +238,116 @@ namespace CustomClient.JavaScriptV8.Module
                     {
                         CmdUtils.OpenImg(filePath);
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void SubmitHelp(JSObject jfunc)
         {
-            jfunc.AddFunction("SubmitHelp").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SubmitHelp").Execute += async (sender, args) =>
             {
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     string name = args.Arguments[0].StringValue;
                     string phone = args.Arguments[1].StringValue;
-                    string context2 = args.Arguments[2].StringValue;
+                    string content = args.Arguments[2].StringValue;
                     await Task.Factory.StartNew(delegate
                     {
                         if (ApiClient.Instance.Post(App.WebApiPath + "questionback/save", new QuestionBackRequestViewModel
                         {
                             ContactName = name,
                             ContactPhone = phone,
-                            Content = context2
+                            Content = content
                         }).ServerMsg.Success)
                         {
-                            V8CallBack.CallBack(v8Context, callback2, "您的建议已提交成功,感谢您的宝贵意见!");
+                            V8CallBack.CallBack(v8Context, callback, "您的建议已提交成功,感谢您的宝贵意见!");
                         }
                         else
                         {
-                            V8CallBack.CallBack(v8Context, callback2, "提交失败");
+                            V8CallBack.CallBack(v8Context, callback, "提交失败");
                         }
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void CallBackSocketInit(JSObject jfunc)
         {
-            jfunc.AddFunction("CallBackSocketInit").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CallBackSocketInit").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     if (SocketClient._client == null || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.Closed || SocketClient._client.State == Cowboy.Sockets.TcpSocketConnectionState.None)
                     {
                         SocketClient.Init();
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void IndexMinimized(JSObject jfunc)
         {
-            jfunc.AddFunction("IndexMinimized").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("IndexMinimized").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     Index._index.WindowState = FormWindowState.Minimized;
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void GetVerson(JSObject jfunc)
         {
-            jfunc.AddFunction("GetVerson").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetVerson").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string str2 = FileHelper.GetFileStr(Local.VerName);
-                    if (str2 == "")
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    string version = FileHelper.GetFileStr(Local.VerName);
+                    if (version == "")
                     {
-                        str2 = "1.0.0.1";
+                        version = "1.0.0.1";
                     }
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, str2);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, version);
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void SetOnline(JSObject jfunc)
         {
-            jfunc.AddFunction("SetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("SetOnline").Execute += async (sender, args) =>
             {
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     App.IsOnline = args.Arguments[0].BoolValue;
                     await Task.Factory.StartNew(delegate
                     {
@@ -359,112 +359,112 @@ namespace CustomClient.JavaScriptV8.Module
                         {
                             ApiClient.Instance.Get(App.WebApiPath + "keyword/open");
                         }
-                        V8CallBack.CallBack(v8Context, callback2, "在线状态:" + App.IsOnline.ConvertToString());
+                        V8CallBack.CallBack(v8Context, callback, "在线状态:" + App.IsOnline.ConvertToString());
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void GetOnline(JSObject jfunc)
         {
-            jfunc.AddFunction("GetOnline").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetOnline").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, App.IsOnline.ToString());
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, App.IsOnline.ToString());
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void GetHeart(JSObject jfunc)
         {
-            jfunc.AddFunction("GetHeart").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetHeart").Execute += async (sender, args) =>
             {
                 try
                 {
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback2, "true");
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    V8CallBack.CallBack(CfrV8Context.GetCurrentContext(), callback, "true");
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void CheckMobileIsNew(JSObject jfunc)
         {
-            jfunc.AddFunction("CheckMobileIsNew").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CheckMobileIsNew").Execute += async (sender, args) =>
             {
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void CheckHaveMobile(JSObject jfunc)
         {
-            jfunc.AddFunction("CheckHaveMobile").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("CheckHaveMobile").Execute += async (sender, args) =>
             {
                 try
                 {
                     CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
                     await Task.Factory.StartNew(delegate
                     {
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
 
         private void GetAutio(JSObject jfunc)
         {
-            jfunc.AddFunction("GetAutio").Execute += async delegate (object sender, CfrV8HandlerExecuteEventArgs args)
+            jfunc.AddFunction("GetAutio").Execute += async (sender, args) =>
             {
                 try
                 {
                     CfrV8Context v8Context = CfrV8Context.GetCurrentContext();
-                    CfrV8Value callback2 = args.Arguments.FirstOrDefault((CfrV8Value p) => p.IsFunction);
-                    string context2 = args.Arguments[0].StringValue;
+                    CfrV8Value callback = args.Arguments.FirstOrDefault(p => p.IsFunction);
+                    string context = args.Arguments[0].StringValue;
                     int id = args.Arguments[1].IntValue;
                     await Task.Factory.StartNew(delegate
                     {
-                        if (!string.IsNullOrEmpty(context2))
+                        if (!string.IsNullOrEmpty(context))
                         {
-                            var ObjV = MsgAudioUtils.AudioHandle(context2, id);
-                            V8CallBack.CallBack(v8Context, callback2, JsonConvert.SerializeObject(new
+                            var result = MsgAudioUtils.AudioHandle(context, id);
+                            V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(new
                             {
-                                Context = ObjV.Item1,
-                                AudioSize = ObjV.Item2
+                                Context = result.Item1,
+                                AudioSize = result.Item2
                             }));
                         }
                     });
                 }
-                catch (Exception ex2)
+                catch (Exception ex)
                 {
-                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex2));
+                    MyLog.LogE(ErrorUtils.GetExceptionMsg(ex));
                 }
             };
         }
