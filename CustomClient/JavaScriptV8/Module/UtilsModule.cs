@@ -1,5 +1,4 @@
 using Chromium.Remote;
-using Chromium.Remote.Event;
 using Chromium.WebBrowser;
 using Common;
 using CustomClient.AppData;
