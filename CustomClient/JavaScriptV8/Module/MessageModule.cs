@@ -160,7 +160,7 @@ namespace CustomClient.JavaScriptV8.Module
                     // immediately, so the file is not left open.
                     if (args.Arguments[0].BoolValue)
                     {
-                        using (FileStream fs = new FileStream(Local.HideForm, FileMode.OpenOrCreate)) ;
+                        using (FileStream fs = new FileStream(Local.HideForm, FileMode.OpenOrCreate)) { }
                     }
                     else
                     {
