@@ -186,7 +186,7 @@ namespace CustomClient.JavaScriptV8.Module
                                     WhereStr = whereStr,
                                     MyWxId = myWxId,
                                     IsContainChatroom = isContainChatroom
-                                }); ;
+                                });
                             // On failure the error text is logged and result stays empty. The
                             // callback below still runs, with an empty string.
                             if (!response.ServerMsg.Success)
@@ -281,7 +281,7 @@ namespace CustomClient.JavaScriptV8.Module
                         // Serialized after the rewrites, so the page sees the <br/> forms.
                         // ConvertJsonStrWithDateTime is used here, not the plain JsonConvert used
                         // by the other handlers.
-                        allData = (friends).ConvertJsonStrWithDateTime();
+                        allData = friends.ConvertJsonStrWithDateTime();
                     });
                     // On a failed reply allData is still empty, so the page receives an empty
                     // string, not an empty array.
