@@ -803,10 +803,10 @@ namespace CustomClient.JavaScriptV8.Module
                             var result = JsonConvert.DeserializeObject<PageResponseViewModel<SnsCommentAndLikeResponseViewModel>>(apiResult.ServerMsg.Context.ConvertToString());
 
                             //解决文字换行的问题
-                            foreach (var list in result.Items)
+                            foreach (var item in result.Items)
                             {
-                                list.Content = ToHtmlText(list.Content);
-                                list.CommentText = ToHtmlText(list.CommentText);
+                                item.Content = ToHtmlText(item.Content);
+                                item.CommentText = ToHtmlText(item.CommentText);
                             }
 
                             V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(result));
@@ -861,9 +861,9 @@ namespace CustomClient.JavaScriptV8.Module
                                 //解决文字换行的问题
                                 if (result.Commentlist != null && result.Commentlist.Count() > 0)
                                 {
-                                    foreach (var list in result.Commentlist)
+                                    foreach (var comment in result.Commentlist)
                                     {
-                                        list.CommentText = ToHtmlText(list.CommentText);
+                                        comment.CommentText = ToHtmlText(comment.CommentText);
                                     }
                                 }
                             }
