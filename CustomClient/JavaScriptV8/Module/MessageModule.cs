@@ -266,9 +266,9 @@ namespace CustomClient.JavaScriptV8.Module
                     }
                     else if (Clipboard.ContainsText())
                     {
-                        var str = Clipboard.GetText();
+                        var text = Clipboard.GetText();
                         model.Type = 0;
-                        model.Content = str;
+                        model.Content = text;
                         V8CallBack.CallBack(v8Context, callback, JsonConvert.SerializeObject(model));
                     }
                     else
@@ -1024,9 +1024,9 @@ namespace CustomClient.JavaScriptV8.Module
         private bool CheckBanWord(string msg, string myWxId, string friendWxId)
         {
             // Returns true when any ban word occurs in msg. On an exception it logs and returns
-            // bFlag as it stood, so an error after a match still blocks the message, and an error
+            // banned as it stood, so an error after a match still blocks the message, and an error
             // before one lets it through.
-            bool bFlag = false;
+            bool banned = false;
             try
             {
                 //验证是否含有禁词
@@ -1037,7 +1037,7 @@ namespace CustomClient.JavaScriptV8.Module
                     var b_list = App.BanWords.Where(c => msg.ToLower().Contains(c.Context.ToLower())).ToList();
                     if (b_list.Count() > 0)
                     {
-                        bFlag = true;
+                        banned = true;
                         MyLog.LogI("begin_BanWords");
                         // The toast is shown here, so every caller only needs to stop sending when
                         // this returns true.
@@ -1066,12 +1066,12 @@ namespace CustomClient.JavaScriptV8.Module
                     }
                 }
 
-                return bFlag;
+                return banned;
             }
             catch (Exception e)
             {
                 MyLog.LogE(ErrorUtils.GetExceptionMsg(e));
-                return bFlag;
+                return banned;
             }
         }
         #endregion
