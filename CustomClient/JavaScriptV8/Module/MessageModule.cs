@@ -936,34 +936,34 @@ namespace CustomClient.JavaScriptV8.Module
                 case "doc":
                 case "docx":
                     {
-                        return 2;
+                        return (int)FileType.Word;
                     }
                 case "xls":
                 case "xlsx":
                     {
-                        return 3;
+                        return (int)FileType.Excel;
                     }
                 case "pdf":
                     {
-                        return 4;
+                        return (int)FileType.Pdf;
                     }
                 case "rar":
                 case "zip":
                     {
-                        return 1;
+                        return (int)FileType.Zip;
                     }
                 case "txt":
                     {
-                        return 5;
+                        return (int)FileType.Txt;
                     }
                 case "ppt":
                 case "pptx":
                     {
-                        return 6;
+                        return (int)FileType.Ppt;
                     }
                 default:
                     {
-                        return 0;
+                        return (int)FileType.File;
                     }
             }
         }
