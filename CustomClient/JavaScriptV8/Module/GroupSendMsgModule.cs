@@ -20,6 +20,7 @@ using CustomClient.AppData;
 using CustomClient.Common;
 using CustomClient.Utils;
 using Model;
+using Model.Enum;
 using Model.Request;
 using Newtonsoft.Json;
 
@@ -299,7 +300,7 @@ namespace CustomClient.JavaScriptV8.Module
                         {
                             // Type 1 items carry an image, type 3 a video; any other type is
                             // posted exactly as the page sent it.
-                            if (item.Type == 1)
+                            if (item.Type == (int)ContentType.PNG)
                             {
                                 // Anything whose lowercased text already contains .png or .jpg is
                                 // taken as an existing file reference and left alone; for example
@@ -320,7 +321,7 @@ namespace CustomClient.JavaScriptV8.Module
                                     item.Context = QiNiuProvider.UploadFile(Convert.FromBase64String(img), Guid.NewGuid().ToString().Replace("-", "") + ".png");
                                 }
                             }
-                            else if (item.Type == 3)
+                            else if (item.Type == (int)ContentType.Mp4)
                             {
                                 // Same rule as for images: a Context already containing .mp4 in
                                 // any case is kept, anything else is decoded and uploaded.
@@ -397,7 +398,7 @@ namespace CustomClient.JavaScriptV8.Module
                     {
                         foreach (var item in quickmsg)
                         {
-                            if (item.Type == 1)
+                            if (item.Type == (int)ContentType.PNG)
                             {
                                 if ((item.Context.ToLower().IndexOf(".png") == -1) && (item.Context.ToLower().IndexOf(".jpg") == -1))
                                 {
@@ -406,7 +407,7 @@ namespace CustomClient.JavaScriptV8.Module
                                     item.Context = QiNiuProvider.UploadFile(Convert.FromBase64String(img), Guid.NewGuid().ToString().Replace("-", "") + ".png");
                                 }
                             }
-                            else if (item.Type == 3)
+                            else if (item.Type == (int)ContentType.Mp4)
                             {
                                 if ((item.Context.ToLower().IndexOf(".mp4") == -1))
                                 {
