@@ -19,6 +19,7 @@ using CustomClient.Common;
 using CustomClient.Model;
 using CustomClient.Model.Response.UserAccount;
 using CustomClient.Utils;
+using Model.Enum;
 using Model.Request;
 using Model.Response;
 using Newtonsoft.Json;
@@ -243,7 +244,7 @@ namespace CustomClient.JavaScriptV8.Module
                             // Type 1 is an image. A Context already containing ".png" or ".jpg" is
                             // kept as it is, and anything else is treated as a base64 data URL and
                             // uploaded.
-                            if (item.Type == 1)
+                            if (item.Type == (int)ContentType.PNG)
                             {
                                 if (item.Context.ToLower().IndexOf(".png") == -1 &&
                                     item.Context.ToLower().IndexOf(".jpg") == -1)
@@ -261,7 +262,7 @@ namespace CustomClient.JavaScriptV8.Module
                                     item.Context = global::Common.QiNiuProvider.UploadFile(Convert.FromBase64String(base64), $@"{Guid.NewGuid().ToString().Replace("-", "")}.png");
                                 }
                             }
-                            else if (item.Type == 3 && item.Context.ToLower().IndexOf(".mp4") == -1) //视频
+                            else if (item.Type == (int)ContentType.Mp4 && item.Context.ToLower().IndexOf(".mp4") == -1) //视频
                             {
                                 var reg = new Regex(@"data:video/(.*);base64,");
                                 var base64 = reg.Replace(item.Context, "");
